@@ -2,10 +2,9 @@ using JPEmuRenamer.Models;
 
 namespace JPEmuRenamer.Emulation;
 
-public sealed record CoreInfo(string Name, string DisplayName, bool OpenGL = false);
-
-/// <summary>Optional overrides for a shot session: pre-placed save data, a pixel overlay.</summary>
-public sealed record PreviewOptions(string? SeedDir = null, string? SeedModel = null, string? Pixl = null);
+/// <summary>A headless preview run: speed multiplier (0 = as fast as possible), seconds of game time
+/// skipped before frames are published, and seconds published before it restarts (0 = never).</summary>
+public sealed record PreviewOptions(int Speed, int SkipSeconds, int LoopSeconds);
 
 /// <summary>Everything a headless session needs to render one game.</summary>
 public record SessionRequest(string CoreName, string RomPath, string InnerName, SystemConfig System,

@@ -13,7 +13,7 @@ public static class Matcher
     /// 比对规则：
     ///  1）若同一 CRC 对应多笔条目，取比对表中的第一笔
     ///  2）同名条目只对应第一个实体目标档（避免两个档改成同一档名又互删）
-    ///  3）已是正名者归 Done
+    ///  3）已是正名者归 Match
     ///  4）CRC 相同但实体档名不同的归 NameDiff
     /// </summary>
     public static List<GameItem> Match(List<DatEntry> dat, List<RomFile> roms, SystemConfig sys)
@@ -43,7 +43,7 @@ public static class Matcher
             var target = SafeFileName(d.Title) + Path.GetExtension(rom.Path);
             var targetPath = Path.Combine(dir, target);
             // Add returns false for a title already seen. Only the first ROM of each title can
-            // become Done or NameDiff. The set also decides which titles are reported Missing.
+            // become Match or NameDiff. The set also decides which titles are reported Missing.
             var firstOfTitle = seenTitles.Add(d.Title);
 
             if (sys.DisplayRenameOnly)
@@ -54,7 +54,7 @@ public static class Matcher
             if (IsAlreadyNamed(rom, d))
             {
                 targetsTaken.Add(targetPath);
-                items.Add(new GameItem(firstOfTitle ? MatchStatus.Done : MatchStatus.Duplicate,
+                items.Add(new GameItem(firstOfTitle ? MatchStatus.Match : MatchStatus.Duplicate,
                                         d.Title, d, rom, target));
                 continue;
             }

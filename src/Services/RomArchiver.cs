@@ -117,7 +117,7 @@ public static class RomArchiver
     }
 
     // 读取 ZIP 时以 Shift_JIS 解码档名，避免日文档名乱码
-    private static readonly System.Text.Encoding ShiftJis = CreateShiftJis();
+    internal static readonly System.Text.Encoding ShiftJis = CreateShiftJis();
     private static System.Text.Encoding CreateShiftJis()
     {
         // Code page 932 is unavailable in .NET until the code pages provider is registered.

@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using JPEmuRenamer.Emulation;
 using JPEmuRenamer.Models;
 using JPEmuRenamer.Services;
+using InputBinding = JPEmuRenamer.Models.InputBinding;
 
 namespace JPEmuRenamer.Views;
 

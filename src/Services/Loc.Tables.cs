@@ -1,0 +1,19 @@
+namespace JPEmuRenamer.Services;
+
+// The languages not yet translated: every key falls back to English, then Japanese.
+public sealed partial class Loc {
+    static readonly Dictionary<string, string> Zh = new();
+    static readonly Dictionary<string, string> ZhHant = new();
+    static readonly Dictionary<string, string> Ko = new();
+    static readonly Dictionary<string, string> Fr = new();
+    static readonly Dictionary<string, string> It = new();
+    static readonly Dictionary<string, string> Es = new();
+    static readonly Dictionary<string, string> Pt = new();
+    static readonly Dictionary<string, string> Ru = new();
+    static readonly Dictionary<string, string> De = new();
+    static readonly Dictionary<string, string> Pl = new();
+    static readonly Dictionary<string, string> Tr = new();
+    static readonly Dictionary<string, string> Id = new();
+    static readonly Dictionary<string, string> Vi = new();
+    static readonly Dictionary<string, string> Th = new();
+}
