@@ -98,7 +98,7 @@ public sealed class InputManager
                 if (list.Any(p => p.InstanceId == id) || SDL_IsGameController(i) == 0) continue;
                 nint h = SDL_GameControllerOpen(i);
                 if (h == 0) continue;
-                list.Add(new Pad(h, id, Marshal.PtrToStringUTF8(SDL_GameControllerName(h)) ?? $"Pad {list.Count + 1}"));
+                list.Add(new Pad(h, id, Marshal.PtrToStringUTF8(SDL_GameControllerName(h)) ?? Loc.F("PadButton", list.Count + 1)));
                 changed = true;
             }
             if (changed) pads = list;
@@ -356,7 +356,7 @@ public sealed class InputManager
         >= 0x70 and <= 0x87 => "F" + (vk - 0x6F),
         0x08 => "Backspace", 0x09 => "Tab", 0x0C => "Clear", 0x0D => "Enter",
         0x10 => "Shift", 0x11 => "Ctrl", 0x12 => "Alt", 0x13 => "Pause", 0x14 => "Caps Lock",
-        0x1B => "Esc", 0x1C => "変換", 0x1D => "無変換", 0x20 => "Space",
+        0x1B => "Esc", 0x1C => "Convert", 0x1D => "Nonconvert", 0x20 => "Space",
         0x21 => "Page Up", 0x22 => "Page Down", 0x23 => "End", 0x24 => "Home",
         0x25 => "←", 0x26 => "↑", 0x27 => "→", 0x28 => "↓",
         0x2C => "Print Screen", 0x2D => "Insert", 0x2E => "Delete",

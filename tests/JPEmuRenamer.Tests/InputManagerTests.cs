@@ -31,6 +31,16 @@ public class InputManagerTests
     [Fact]
     public void WithoutDevicesNothingIsHeldOrThrownAndNamesRead()
     {
+        Assert.Equal("Alt+Enter", InputManager.Describe(InputBinding.Key(0x0D, 0x12)));
+        Assert.Equal("F1", InputManager.Describe(InputBinding.Key(0x70)));
+        Assert.Equal("Right Shift", InputManager.Describe(InputBinding.Key(0xA1)));
+        Assert.EndsWith(" A", InputManager.Describe(InputBinding.Button(InputProfile.PadA)));
+        Assert.EndsWith("↑", InputManager.Describe(InputBinding.Axis(InputProfile.AxisLeftY, -1)));
+        Assert.NotEqual(InputManager.Describe(InputBinding.Axis(InputProfile.AxisLeftY, -1)),
+            InputManager.Describe(InputBinding.Axis(InputProfile.AxisRightY, -1)));
+
+        // ここ（Linux）には SDL2 も user32 も無い。Windows では本物のパッドや画面に触れるので確かめない
+        if (OperatingSystem.IsWindows()) return;
         var input = InputManager.Instance;
         input.Acquire();
         try
@@ -47,13 +57,5 @@ public class InputManagerTests
         Assert.Empty(DisplayInfo.Modes());
         Assert.False(DisplayInfo.ChangeMode("640x480@60"));
         DisplayInfo.RestoreMode();
-
-        Assert.Equal("Alt+Enter", InputManager.Describe(InputBinding.Key(0x0D, 0x12)));
-        Assert.Equal("F1", InputManager.Describe(InputBinding.Key(0x70)));
-        Assert.Equal("Right Shift", InputManager.Describe(InputBinding.Key(0xA1)));
-        Assert.EndsWith(" A", InputManager.Describe(InputBinding.Button(InputProfile.PadA)));
-        Assert.EndsWith("↑", InputManager.Describe(InputBinding.Axis(InputProfile.AxisLeftY, -1)));
-        Assert.NotEqual(InputManager.Describe(InputBinding.Axis(InputProfile.AxisLeftY, -1)),
-            InputManager.Describe(InputBinding.Axis(InputProfile.AxisRightY, -1)));
     }
 }
