@@ -9,5 +9,18 @@ public sealed partial class Loc {
         ["PadLeftTrigger"] = "Left trigger",
         ["PadRightTrigger"] = "Right trigger",
         ["PadAxis"] = "Axis {0} {1}",
+        // 4/7 play: EmulatorSession
+        ["SessionNoCore"] = "The built-in core \"{0}\" is not installed.",
+        ["SessionCoreBusy"] = "Another game is running on a built-in core.",
+        ["SessionLoadFailed"] = "Could not load the game.",
+        ["SessionNoOpenGL"] = "OpenGL is not available.",
+        ["MsgStateSaved"] = "State saved (slot {0})",
+        ["MsgStateLoaded"] = "State loaded (slot {0})",
+        ["MsgStateEmpty"] = "Slot {0} has no save state",
+        ["MsgStateFailed"] = "This core cannot save or load a state now",
+        ["MsgSlot"] = "Slot {0}",
+        ["MsgPaused"] = "Paused",
+        ["MsgResumed"] = "Resumed",
+        ["MsgReset"] = "Reset",
     };
 }

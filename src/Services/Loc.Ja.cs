@@ -9,5 +9,18 @@ public sealed partial class Loc {
         ["PadLeftTrigger"] = "左トリガー",
         ["PadRightTrigger"] = "右トリガー",
         ["PadAxis"] = "軸{0} {1}",
+        // 4/7 play: EmulatorSession
+        ["SessionNoCore"] = "内蔵コア「{0}」がインストールされていません。",
+        ["SessionCoreBusy"] = "別のゲームが内蔵コアで動いています。",
+        ["SessionLoadFailed"] = "ゲームを読み込めませんでした。",
+        ["SessionNoOpenGL"] = "OpenGLを使えませんでした。",
+        ["MsgStateSaved"] = "ステートセーブしました（スロット {0}）",
+        ["MsgStateLoaded"] = "ステートロードしました（スロット {0}）",
+        ["MsgStateEmpty"] = "スロット {0} にステートセーブがありません",
+        ["MsgStateFailed"] = "このコアはいまステートセーブ・ロードできません",
+        ["MsgSlot"] = "スロット {0}",
+        ["MsgPaused"] = "一時停止",
+        ["MsgResumed"] = "再開",
+        ["MsgReset"] = "リセットしました",
     };
 }
