@@ -88,21 +88,22 @@ public unsafe sealed partial class LibretroCore
                 *(uint*)data = 2;
                 return true;
             case SetCoreOptions:
-                DeclareOptions((nint*)data, false);
+                DeclareOptions((nint*)data, null, false);
                 return true;
             case SetCoreOptionsIntl:
-                // retro_core_options_intl { us, local }: the local text where there is one.
-                DeclareOptions(((nint*)data)[1] != 0 ? (nint*)((nint*)data)[1] : (nint*)((nint*)data)[0], false);
+                // retro_core_options_intl { us, local }
+                DeclareOptions((nint*)((nint*)data)[0], (nint*)((nint*)data)[1], false);
                 return true;
             case SetCoreOptionsV2:
                 // retro_core_options_v2 { categories, definitions }
-                DeclareOptions((nint*)((nint*)data)[1], true);
+                DeclareOptions((nint*)((nint*)data)[1], null, true);
                 return true;
             case SetCoreOptionsV2Intl:
             {
-                var intl = (nint*)data;
-                var set = intl[1] != 0 ? (nint*)intl[1] : (nint*)intl[0];
-                DeclareOptions((nint*)set[1], true);
+                // retro_core_options_v2_intl { us, local }, each a retro_core_options_v2
+                var us = (nint*)((nint*)data)[0];
+                var local = (nint*)((nint*)data)[1];
+                DeclareOptions((nint*)us[1], local != null ? (nint*)local[1] : null, true);
                 return true;
             }
             case SetCoreOptionsDisplay:
@@ -177,12 +178,15 @@ public unsafe sealed partial class LibretroCore
     /// Reads a null-key-terminated array of retro_core_option_definition (v1) or
     /// retro_core_option_v2_definition (v2), walked as pointer-sized fields. v1 is key, desc, info,
     /// values, default; v2 is key, desc, desc_categorized, info, info_categorized, category_key,
-    /// values, default.
+    /// values, default. The local (translated) set gives the description where it has one.
     /// </summary>
-    void DeclareOptions(nint* defs, bool v2)
+    void DeclareOptions(nint* defs, nint* local, bool v2)
     {
         options.Clear();
         int head = v2 ? 6 : 3, size = head + OptionValuesMax * 2 + 1;
+        var descriptions = new Dictionary<string, string>();
+        for (var d = local; d != null && d[0] != 0; d += size)
+            if (d[1] != 0) descriptions[Marshal.PtrToStringUTF8(d[0])!] = Marshal.PtrToStringUTF8(d[1])!;
         for (var d = defs; d != null && d[0] != 0; d += size)
         {
             var values = new List<string>();
@@ -192,7 +196,8 @@ public unsafe sealed partial class LibretroCore
             options.Add(new CoreOption
             {
                 Key = Marshal.PtrToStringUTF8(d[0]) ?? "",
-                Description = Marshal.PtrToStringUTF8(d[1]) ?? "",
+                Description = descriptions.GetValueOrDefault(Marshal.PtrToStringUTF8(d[0]) ?? "")
+                    ?? Marshal.PtrToStringUTF8(d[1]) ?? "",
                 Values = values,
                 // A definition without a default starts on its first value, as libretro says.
                 Default = def != 0 ? Marshal.PtrToStringUTF8(def)! : values.FirstOrDefault() ?? "",

@@ -139,4 +139,97 @@ public class EmulatorSessionTests
         // The next start reads the save RAM back, and the ROM counts one more start on it.
         Assert.Equal(starts + 1, Play());
     }
+
+    [Fact]
+    public void FailuresCoreOptionsSlotsAndZippedRom()
+    {
+        // A missing core file and a ROM the core refuses: Failed with a reason, then Stopped, no frame.
+        foreach (var (core, rom) in new[] { ("missing", WriteRom("a.nes", NesRom(false))), ("nestopia", WriteRom("bad.nes", new byte[100])) })
+        {
+            var s = new EmulatorSession(Request(rom) with { CoreName = core });
+            var events = new List<string>();
+            s.Failed += m => events.Add("Failed:" + m);
+            s.Stopped += () => events.Add("Stopped");
+            s.Start();
+            WaitFor(() => events.Contains("Stopped"));
+            Assert.Equal(["Failed:" + (core == "missing" ? Loc.F("SessionNoCore", core) : Loc.T("SessionLoadFailed")), "Stopped"], events);
+            int[] frame = [];
+            long serial = 0;
+            Assert.False(s.TryGetFrame(ref frame, out _, out _, ref serial));
+        }
+
+        // A ROM inside a zip plays, and the option value from the play settings is what the core reads.
+        const string ntsc = "nestopia_blargg_ntsc_filter";
+        system.Play.CoreOptions = new() { [ntsc] = "composite" };
+        var zip = Path.Combine(dir, "Game.zip");
+        using (var z = ZipFile.Open(zip, ZipArchiveMode.Create))
+        using (var e = z.CreateEntry("Game.nes").Open())
+            e.Write(NesRom(false));
+        var play = new EmulatorSession(Request(zip, "Game.nes"));
+        play.Start();
+        long seen = 0;
+        Assert.Equal(602, NextFrame(play, ref seen).W);
+        Assert.Contains(play.DeclaredOptions, o => o.Key == ntsc);
+        Assert.Contains(Storage.LoadCoreOptions("nestopia"), o => o.Key == ntsc && o.Default == "disabled" && o.Values.Contains("composite"));
+        // A changed value reaches the running core, and is reported once.
+        var changed = play.Request.Settings.Clone();
+        changed.CoreOptions![ntsc] = "disabled";
+        play.ApplySettings(changed);
+        WaitFor(() => NextFrame(play, ref seen).W == 256);
+        play.Stop();
+        play.ApplySettings(changed.Clone());
+        Assert.False(play.ConsumeOptionsChanged());
+        changed.CoreOptions[ntsc] = "rgb";
+        play.ApplySettings(changed);
+        Assert.True(play.ConsumeOptionsChanged());
+        Assert.False(play.ConsumeOptionsChanged());
+
+        // The slot wraps within StateSlots.
+        system.Play.StateSlots = 3;
+        var idle = new EmulatorSession(Request(zip, "Game.nes"));
+        idle.ChangeSlot(-1);
+        Assert.Equal(2, idle.Slot);
+        idle.ChangeSlot(1);
+        Assert.Equal(0, idle.Slot);
+    }
+
+    [Fact]
+    public void PreviewPublishesAfterTheSkipRestartsAfterTheLoopAndWritesNoSave()
+    {
+        var rom = WriteRom("Game.nes", NesRom(battery: true));
+        // 4x: 2 s of game time to skip is half a second; the loop restarts every quarter second.
+        var s = new EmulatorSession(Request(rom, preview: new PreviewOptions(4, 2, 1)));
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        s.Start();
+        long serial = 0;
+        NextFrame(s, ref serial);
+        Assert.True(clock.Elapsed.TotalSeconds > 0.45);
+        Assert.True(s.Publishing);
+        WaitFor(() => !s.Publishing);
+        WaitFor(() => s.Publishing);
+        // The picture of this ROM never changes.
+        Assert.True(s.SecondsSinceChange > 0.2);
+        s.Stop();
+        Assert.False(Directory.Exists(Path.Combine(dir, "saves")));
+    }
+
+    [Fact]
+    public void SnapshotRunGivesTheFirstPublishedFrameThenStops()
+    {
+        // As SnapshotBatchWindow.CaptureAsync: as fast as it can, so 30 s of game time come well
+        // inside the wait.
+        var s = new EmulatorSession(Request(WriteRom("Game.nes", NesRom(false)), preview: new PreviewOptions(0, 30, 0)));
+        bool failed = false, stopped = false;
+        s.Failed += _ => failed = true;
+        s.Stopped += () => stopped = true;
+        int[] frame = [];
+        long serial = 0;
+        int w = 0, h = 0;
+        s.Start();
+        WaitFor(() => failed || s.Publishing && s.TryGetFrame(ref frame, out w, out h, ref serial));
+        Assert.False(failed);
+        Assert.Equal((256, 224), (w, h));
+        s.Stop();
+        Assert.True(stopped);
+    }
 }
