@@ -185,7 +185,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
 
     // ---------------- The core's thread --------------------------------------
 
-    void Run()
+    unsafe void Run()
     {
         string? tempRom = null;
         bool input = false;
@@ -226,10 +226,20 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
 
             if (!core.LoadGame(path, data))
             {
-                Fail(hwRequested ? Loc.T("SessionNoOpenGL") : Loc.T("SessionLoadFailed"));
+                Fail(hwRequested && gl == null ? Loc.T("SessionNoOpenGL") : Loc.T("SessionLoadFailed"));
                 return;
             }
             geometry = core.AvInfo.Geometry;
+            if (gl != null)
+            {
+                // The core's context is ready once the framebuffer stands at its largest picture size.
+                if (!gl.Attach((int)Math.Max(geometry.MaxWidth, geometry.BaseWidth), (int)Math.Max(geometry.MaxHeight, geometry.BaseHeight)))
+                {
+                    Fail(Loc.T("SessionNoOpenGL"));
+                    return;
+                }
+                if (hw.ContextReset != 0) ((delegate* unmanaged<void>)hw.ContextReset)();
+            }
             for (uint port = 0; port < MaxPlayers; port++)
                 core.SetControllerPortDevice(port, 1); // RETRO_DEVICE_JOYPAD
 
@@ -251,8 +261,13 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
         }
         finally
         {
+            // A hardware-rendered core lets go of its GL objects while its context is still current.
+            if (gl != null && hw.ContextDestroy != 0 && core != null)
+                try { ((delegate* unmanaged<void>)hw.ContextDestroy)(); } catch { }
             try { core?.Dispose(); } catch { }
             core = null;
+            gl?.Dispose();
+            gl = null;
             audio?.Dispose();
             audio = null;
             if (input) InputManager.Instance.Release();
@@ -537,12 +552,13 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
 
     public unsafe void OnVideo(nint data, uint width, uint height, nuint pitch)
     {
-        // A null frame repeats the last one; -1 is a hardware frame, which this host has none of.
-        if (data == 0 || data == -1 || width == 0 || height == 0) return;
+        // A null frame repeats the last one; -1 is a frame the core drew through OpenGL.
+        if (data == 0 || width == 0 || height == 0 || (data == -1 && gl == null)) return;
         if (!Publishing) return;
         int w = (int)width, h = (int)height;
         if (back.Length != w * h) back = new int[w * h];
-        for (int y = 0; y < h; y++)
+        if (data == -1) gl!.Read(w, h, back, hw.BottomLeftOrigin != 0);
+        else for (int y = 0; y < h; y++)
         {
             byte* row = (byte*)data + y * (long)pitch;
             int o = y * w;
@@ -628,16 +644,24 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
     }
 
     bool hwRequested;
+    GlContext? gl;
+    RetroHwRenderCallback hw;
 
-    /// <summary>No OpenGL context is made here, so a hardware-rendered core is refused.</summary>
-    public bool OnHwRender(ref RetroHwRenderCallback hw)
+    /// <summary>
+    /// A hardware-rendered core asks for OpenGL while it loads the game; without a context it is
+    /// refused, and the user is told that OpenGL is not available.
+    /// </summary>
+    public bool OnHwRender(ref RetroHwRenderCallback request)
     {
         hwRequested = true;
-        return false;
+        gl?.Dispose();
+        gl = GlContext.Create(request.ContextType, request.VersionMajor, request.VersionMinor);
+        hw = request;
+        return gl != null;
     }
 
-    public nint HwGetCurrentFramebuffer() => 0;
-    public nint HwGetProcAddress(string name) => 0;
+    public nint HwGetCurrentFramebuffer() => (nint)(gl?.Framebuffer ?? 0);
+    public nint HwGetProcAddress(string name) => gl?.ProcAddress(name) ?? 0;
 
     /// <summary>The core asked to end: the loop stops and Stopped follows.</summary>
     public void OnShutdown() => stopRequested = true;
