@@ -192,9 +192,9 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
         try
         {
             var dll = CoreCatalog.DllPath(Request.CoreName);
-            if (!File.Exists(dll)) { Fail(Loc.F("SessionNoCore", CoreDisplayName)); return; }
+            if (!File.Exists(dll)) { Failed?.Invoke(Loc.F("SessionNoCore", CoreDisplayName)); return; }
             try { core = new LibretroCore(dll, this); }
-            catch (InvalidOperationException) { Fail(Loc.T("SessionCoreBusy")); return; }
+            catch (InvalidOperationException) { Failed?.Invoke(Loc.T("SessionCoreBusy")); return; }
             core.Initialize();
 
             // A ROM inside a zip is handed over from the zip; a core that wants a file gets a copy.
@@ -226,7 +226,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
 
             if (!core.LoadGame(path, data))
             {
-                Fail(hwRequested && gl == null ? Loc.T("SessionNoOpenGL") : Loc.T("SessionLoadFailed"));
+                Failed?.Invoke(hwRequested && gl == null ? Loc.T("SessionNoOpenGL") : Loc.T("SessionLoadFailed"));
                 return;
             }
             geometry = core.AvInfo.Geometry;
@@ -235,7 +235,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
                 // The core's context is ready once the framebuffer stands at its largest picture size.
                 if (!gl.Attach((int)Math.Max(geometry.MaxWidth, geometry.BaseWidth), (int)Math.Max(geometry.MaxHeight, geometry.BaseHeight)))
                 {
-                    Fail(Loc.T("SessionNoOpenGL"));
+                    Failed?.Invoke(Loc.T("SessionNoOpenGL"));
                     return;
                 }
                 if (hw.ContextReset != 0) ((delegate* unmanaged<void>)hw.ContextReset)();
@@ -257,7 +257,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
         }
         catch (Exception ex)
         {
-            Fail(ex.Message);
+            Failed?.Invoke(ex.Message);
         }
         finally
         {
@@ -270,16 +270,17 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
             gl = null;
             audio?.Dispose();
             audio = null;
-            if (input) InputManager.Instance.Release();
+            if (input)
+            {
+                // Motors a game left running stop with it.
+                for (int p = 0; p < MaxPlayers; p++)
+                    if (rumble[p, 0] != 0 || rumble[p, 1] != 0) InputManager.Instance.Rumble(p, 0, 0);
+                InputManager.Instance.Release();
+            }
             if (tempRom != null)
                 try { Directory.Delete(Path.GetDirectoryName(tempRom)!, true); } catch { }
             Stopped?.Invoke();
         }
-    }
-
-    void Fail(string reason)
-    {
-        Failed?.Invoke(reason);
     }
 
     void Loop()
