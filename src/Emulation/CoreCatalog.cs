@@ -7,7 +7,9 @@ namespace JPEmuRenamer.Emulation;
 /// <summary>The cores the app knows. Names are the libretro directory-buildbot filenames.</summary>
 public static class CoreCatalog
 {
-    public const string BuildbotBase = "https://buildbot.libretro.com/nightly/windows/x86_64/latest/";
+    /// <summary>Where cores are downloaded from; the JPEMU_CORE_URL environment variable (read once) points it elsewhere.</summary>
+    public static readonly string BuildbotBase =
+        Environment.GetEnvironmentVariable("JPEMU_CORE_URL") ?? "https://buildbot.libretro.com/nightly/windows/x86_64/latest/";
 
     private static readonly Dictionary<string, CoreInfo> Cores = new CoreInfo[]
     {

@@ -41,7 +41,7 @@ namespace JPEmuRenamer.Views
             registeredDefaults = systems.Select(CoreCatalog.CoreNameFor)
                                         .Where(n => !string.IsNullOrEmpty(n))
                                         .ToHashSet()!;
-            IntroText.Text = Loc.F("BulkCoreIntro", "https://buildbot.libretro.com/nightly/windows/x86_64/latest/");
+            IntroText.Text = Loc.F("BulkCoreIntro", CoreCatalog.BuildbotBase);
 
             SelectRegistered.Content = Loc.T("BulkSelectRegistered");
             SelectMissing.Content = Loc.T("BulkSelectMissing");

@@ -90,7 +90,7 @@ namespace JPEmuRenamer.Views
         {
             if (CoreBox.SelectedItem is not CoreInfo core) return;
             if (MessageBox.Show(this,
-                Loc.F("ConfirmDownloadCoreManual", core.DisplayName, "https://buildbot.libretro.com/nightly/windows/x86_64/latest/"),
+                Loc.F("ConfirmDownloadCoreManual", core.DisplayName, CoreCatalog.BuildbotBase),
                 "JPEmu Renamer", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes) return;
 
             // Both controls stay disabled until the download ends, so the selected core cannot
