@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using JPEmuRenamer.Models;
 using JPEmuRenamer.Services;
@@ -29,12 +30,10 @@ public partial class MainWindow : Window
         vm.EditSystemDialog = EditSystem;
         vm.OpenAppSettingsDialog = () => new AppSettingsWindow(vm) { Owner = this }.ShowDialog();
         vm.SaveListDialog = SaveList;
-        // joined by 3/7 (PlaySettingsWindow): vm.OpenPlaySettingsDialog, with the preview suspended while it is open.
-        // joined by 4/7 (PlayWindow): vm.OpenPlayWindow, false while a play window is open; the preview is suspended meanwhile.
-        // joined by 5/7 (SnapshotBatchWindow): vm.OpenSnapshotBatch, with the preview suspended while it runs.
-        // joined by 5/7 (PreviewController): new PreviewController(PreviewImage, PreviewText, SaveShotButton, () => vm.Settings, vm.Save),
-        //   Select(SelectedSystem.Config, SelectedItem, IsPlayMode) on each change of those, SetActive on Activated/Deactivated,
-        //   Shutdown on Closed, SaveShotButton.Click → SaveCurrentFrame, PreviewImage click → ToggleOwnShot.
+        // joined by 3/7: vm.OpenPlaySettingsDialog opens PlaySettingsWindow as a dialog owned by this window (preview suspended meanwhile).
+        // joined by 4/7: vm.OpenPlayWindow opens PlayWindow, answering false while one is open (preview suspended until it closes).
+        // joined by 5/7: vm.OpenSnapshotBatch opens SnapshotBatchWindow (preview suspended while it runs).
+        // joined by 5/7: preview = new PreviewController(PreviewImage, PreviewText, SaveShotButton, () => vm.Settings, vm.Save), Select on each change of SelectedSystem, SelectedItem or IsPlayMode, SetActive on Activated/Deactivated.
 
         var filter = vm.Filter switch { "Owned" => FilterOwnedRadio, "Missing" => FilterMissingRadio, _ => FilterAllRadio };
         filter.IsChecked = true;
@@ -82,7 +81,7 @@ public partial class MainWindow : Window
     /// <summary>並び順のメニュー。開くたびに作るので、表示言語の変更にも追従する。</summary>
     private void OnSortMenu(object sender, RoutedEventArgs e)
     {
-        var menu = new ContextMenu { PlacementTarget = (UIElement)sender };
+        var menu = new ContextMenu { PlacementTarget = (UIElement)sender, Placement = PlacementMode.Bottom };
         foreach (var (key, label) in MainViewModel.SortOptions)
         {
             var item = new MenuItem { Header = Loc.T(label), IsCheckable = true, IsChecked = vm.Sort == key };
@@ -96,6 +95,7 @@ public partial class MainWindow : Window
     {
         if (sender is not Button { ContextMenu: { } menu } button) return;
         menu.PlacementTarget = button;
+        menu.Placement = PlacementMode.Bottom;
         menu.IsOpen = true;
     }
 
@@ -199,5 +199,6 @@ public partial class MainWindow : Window
             s.WindowWidth = b.Width; s.WindowHeight = b.Height;
         }
         vm.Save();
+        // joined by 5/7: preview.Shutdown().
     }
 }
