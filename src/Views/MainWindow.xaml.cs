@@ -30,7 +30,7 @@ public partial class MainWindow : Window
         vm.EditSystemDialog = EditSystem;
         vm.OpenAppSettingsDialog = () => new AppSettingsWindow(vm) { Owner = this }.ShowDialog();
         vm.SaveListDialog = SaveList;
-        // joined by 3/7: vm.OpenPlaySettingsDialog opens PlaySettingsWindow as a dialog owned by this window (preview suspended meanwhile).
+        vm.OpenPlaySettingsDialog = (ctx, scope) => new PlaySettingsWindow(ctx, scope) { Owner = this }.ShowDialog();
         // joined by 4/7: vm.OpenPlayWindow opens PlayWindow, answering false while one is open (preview suspended until it closes).
         // joined by 5/7: vm.OpenSnapshotBatch opens SnapshotBatchWindow (preview suspended while it runs).
         // joined by 5/7: preview = new PreviewController(PreviewImage, PreviewText, SaveShotButton, () => vm.Settings, vm.Save), Select on each change of SelectedSystem, SelectedItem or IsPlayMode, SetActive on Activated/Deactivated.
