@@ -2,8 +2,6 @@ namespace JPEmuRenamer.Services;
 
 // The languages not yet translated: every key falls back to English, then Japanese.
 public sealed partial class Loc {
-    static readonly Dictionary<string, string> Pl = new();
-    static readonly Dictionary<string, string> Tr = new();
     static readonly Dictionary<string, string> Id = new();
     static readonly Dictionary<string, string> Vi = new();
     static readonly Dictionary<string, string> Th = new();
