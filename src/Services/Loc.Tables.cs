@@ -2,7 +2,5 @@ namespace JPEmuRenamer.Services;
 
 // The languages not yet translated: every key falls back to English, then Japanese.
 public sealed partial class Loc {
-    static readonly Dictionary<string, string> Id = new();
-    static readonly Dictionary<string, string> Vi = new();
     static readonly Dictionary<string, string> Th = new();
 }
