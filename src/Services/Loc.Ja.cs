@@ -12,7 +12,7 @@ public sealed partial class Loc {
         ["BiosDir"] = "BIOSフォルダ",
         ["BiosMissing"] = "BIOSがありません：{0}",
         ["BiosMissingLaunch"] = "この機種にはBIOSが必要です。次のファイルをBIOSフォルダに置いてください。\n\n{0}\n\nBIOSフォルダ：{1}",
-        ["BiosNeeded"] = "必要なBIOS：{0}",
+        ["BiosNeeded"] = "BIOSファイル：{0}",
         ["BiosOptional"] = "{0}（無くても動きます）",
         ["Browse"] = "参照…",
         ["BulkCancelled"] = "中止しました（{0}個ダウンロード済み）",

@@ -11,7 +11,7 @@ public sealed partial class Loc {
         ["BiosDir"] = "BIOS 폴더",
         ["BiosMissing"] = "BIOS가 없습니다: {0}",
         ["BiosMissingLaunch"] = "이 기종에는 BIOS가 필요합니다. 다음 파일을 BIOS 폴더에 넣으세요.\n\n{0}\n\nBIOS 폴더: {1}",
-        ["BiosNeeded"] = "필요한 BIOS: {0}",
+        ["BiosNeeded"] = "BIOS 파일: {0}",
         ["BiosOptional"] = "{0} (없어도 동작)",
         ["Browse"] = "찾아보기…",
         ["BulkCancelled"] = "중지했습니다({0}개 다운로드 완료)",

@@ -11,7 +11,7 @@ public sealed partial class Loc {
         ["BiosDir"] = "BIOS 文件夹",
         ["BiosMissing"] = "缺少 BIOS：{0}",
         ["BiosMissingLaunch"] = "此机种需要 BIOS。请把以下文件放到 BIOS 文件夹中。\n\n{0}\n\nBIOS 文件夹：{1}",
-        ["BiosNeeded"] = "所需 BIOS：{0}",
+        ["BiosNeeded"] = "BIOS 文件：{0}",
         ["BiosOptional"] = "{0}（没有也能运行）",
         ["Browse"] = "浏览…",
         ["BulkCancelled"] = "已中止（已下载 {0} 个）",

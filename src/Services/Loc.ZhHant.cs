@@ -11,7 +11,7 @@ public sealed partial class Loc {
         ["BiosDir"] = "BIOS 資料夾",
         ["BiosMissing"] = "缺少 BIOS：{0}",
         ["BiosMissingLaunch"] = "這台主機需要 BIOS。請把下列檔案放入 BIOS 資料夾。\n\n{0}\n\nBIOS 資料夾：{1}",
-        ["BiosNeeded"] = "所需 BIOS：{0}",
+        ["BiosNeeded"] = "BIOS 檔案：{0}",
         ["BiosOptional"] = "{0}（沒有也能執行）",
         ["Browse"] = "瀏覽…",
         ["BulkCancelled"] = "已中止（已下載 {0} 個）",
