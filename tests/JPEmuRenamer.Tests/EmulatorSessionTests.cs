@@ -120,8 +120,11 @@ public class EmulatorSessionTests
             s.MenuPaused = true;
             s.RequestSaveState();
             WaitFor(() => Said(Saved(0)));
+            // No frame is made while paused, so a newer one means the game ran on.
+            long latest = 0;
+            NextFrame(s, ref latest);
             s.MenuPaused = false;
-            Thread.Sleep(100);
+            NextFrame(s, ref latest);
             s.MenuPaused = true;
             s.ChangeSlot(1);
             s.RequestSaveState();
