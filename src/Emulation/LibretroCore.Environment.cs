@@ -209,6 +209,8 @@ public unsafe sealed partial class LibretroCore
     /// <summary>Hands the callbacks over, runs retro_init and reads the system info.</summary>
     public void Initialize()
     {
+        // RETRO_API_VERSION is 1; a core built for another cannot be driven by these calls.
+        if (apiVersion() != 1) throw new NotSupportedException("libretro API " + apiVersion());
         setEnvironment(&EnvironmentCallback);
         setVideoRefresh(&VideoRefreshCallback);
         setAudioSample(&AudioSampleCallback);
