@@ -2,8 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using JPEmuRenamer.Emulation;
 using JPEmuRenamer.Models;
 using JPEmuRenamer.Services;
+using JPEmuRenamer.Ui;
 using JPEmuRenamer.ViewModels;
 using Microsoft.Win32;
 
@@ -16,7 +18,9 @@ namespace JPEmuRenamer.Views;
 public partial class MainWindow : Window
 {
     private readonly MainViewModel vm;
+    private readonly PreviewController preview;
     private HelpWindow? help;
+    private PlayWindow? playWindow;
 
     public MainWindow(MainViewModel vm)
     {
@@ -30,10 +34,20 @@ public partial class MainWindow : Window
         vm.EditSystemDialog = EditSystem;
         vm.OpenAppSettingsDialog = () => new AppSettingsWindow(vm) { Owner = this }.ShowDialog();
         vm.SaveListDialog = SaveList;
-        vm.OpenPlaySettingsDialog = (ctx, scope) => new PlaySettingsWindow(ctx, scope) { Owner = this }.ShowDialog();
-        // joined by 4/7: vm.OpenPlayWindow opens PlayWindow, answering false while one is open (preview suspended until it closes).
-        // joined by 5/7: vm.OpenSnapshotBatch opens SnapshotBatchWindow (preview suspended while it runs).
-        // joined by 5/7: preview = new PreviewController(PreviewImage, PreviewText, SaveShotButton, () => vm.Settings, vm.Save), Select on each change of SelectedSystem, SelectedItem or IsPlayMode, SetActive on Activated/Deactivated.
+        // 一度に動かせるコアは 1 つなので、ほかの窓が開いている間はプレビューを止める
+        preview = new PreviewController(PreviewImage, PreviewText, SaveShotButton, () => vm.Settings, vm.Save);
+        vm.OpenPlaySettingsDialog = (ctx, scope) => WithPreviewSuspended(() => new PlaySettingsWindow(ctx, scope) { Owner = this }.ShowDialog());
+        vm.OpenPlayWindow = OpenPlayWindow;
+        vm.OpenSnapshotBatch = (sys, items) => WithPreviewSuspended(() => new SnapshotBatchWindow(vm.Settings, sys, items, vm.Save) { Owner = this }.ShowDialog());
+        vm.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName is nameof(MainViewModel.SelectedSystem) or nameof(MainViewModel.SelectedItem) or nameof(MainViewModel.IsManageMode))
+                preview.Select(vm.SelectedSystem?.Config, vm.SelectedItem, vm.IsPlayMode);
+        };
+        Activated += (_, _) => preview.SetActive(true);
+        Deactivated += (_, _) => preview.SetActive(false);
+        PreviewImage.MouseLeftButtonUp += (_, _) => preview.ToggleOwnShot();
+        SaveShotButton.Click += (_, _) => preview.SaveCurrentFrame();
 
         var filter = vm.Filter switch { "Owned" => FilterOwnedRadio, "Missing" => FilterMissingRadio, _ => FilterAllRadio };
         filter.IsChecked = true;
@@ -48,6 +62,24 @@ public partial class MainWindow : Window
         // Deleted closes with DialogResult false, so it is checked before the result.
         if (w.Deleted && config != null) return (config, true);
         return ok && w.Result is { } result ? (result, false) : null;
+    }
+
+    private void WithPreviewSuspended(Action show)
+    {
+        preview.Suspend();
+        try { show(); }
+        finally { preview.Resume(); }
+    }
+
+    /// <summary>プレイ画面は 1 つだけ。開いている間は false を返す。</summary>
+    private bool OpenPlayWindow(PlayContext context, SessionRequest request)
+    {
+        if (playWindow != null) return false;
+        preview.Suspend();
+        playWindow = new PlayWindow(context, request);
+        playWindow.Closed += (_, _) => { playWindow = null; preview.Resume(); };
+        playWindow.Show();
+        return true;
     }
 
     private string? SaveList(string fileName)
@@ -199,6 +231,6 @@ public partial class MainWindow : Window
             s.WindowWidth = b.Width; s.WindowHeight = b.Height;
         }
         vm.Save();
-        // joined by 5/7: preview.Shutdown().
+        preview.Shutdown();
     }
 }
