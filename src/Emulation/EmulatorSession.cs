@@ -233,7 +233,8 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
             if (gl != null)
             {
                 // The core's context is ready once the framebuffer stands at its largest picture size.
-                if (!gl.Attach((int)Math.Max(geometry.MaxWidth, geometry.BaseWidth), (int)Math.Max(geometry.MaxHeight, geometry.BaseHeight)))
+                if (!gl.Attach((int)Math.Max(geometry.MaxWidth, geometry.BaseWidth), (int)Math.Max(geometry.MaxHeight, geometry.BaseHeight),
+                        hw.Depth != 0, hw.Stencil != 0))
                 {
                     Failed?.Invoke(Loc.T("SessionNoOpenGL"));
                     return;

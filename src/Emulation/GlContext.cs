@@ -11,7 +11,7 @@ namespace JPEmuRenamer.Emulation;
 sealed unsafe class GlContext : IDisposable
 {
     const uint GL_FRAMEBUFFER = 0x8D40, GL_RENDERBUFFER = 0x8D41, GL_RGBA8 = 0x8058, GL_DEPTH24_STENCIL8 = 0x88F0,
-        GL_COLOR_ATTACHMENT0 = 0x8CE0, GL_DEPTH_STENCIL_ATTACHMENT = 0x821A, GL_FRAMEBUFFER_COMPLETE = 0x8CD5,
+        GL_DEPTH_COMPONENT24 = 0x81A6, GL_COLOR_ATTACHMENT0 = 0x8CE0, GL_DEPTH_ATTACHMENT = 0x8D00, GL_DEPTH_STENCIL_ATTACHMENT = 0x821A, GL_FRAMEBUFFER_COMPLETE = 0x8CD5,
         GL_PACK_ALIGNMENT = 0x0D05, GL_BGRA = 0x80E1, GL_UNSIGNED_BYTE = 0x1401;
 
     readonly nint hwnd, hdc, hglrc, opengl32;
@@ -104,20 +104,26 @@ sealed unsafe class GlContext : IDisposable
     /// <summary>The framebuffer the core draws into; 0 until Attach.</summary>
     public uint Framebuffer => fbo;
 
-    /// <summary>Makes the framebuffer at the core's largest picture size; false when the driver refuses it.</summary>
-    public bool Attach(int width, int height)
+    /// <summary>
+    /// Makes the framebuffer at the core's largest picture size, with the depth and stencil buffers
+    /// the core asked for; false when the driver refuses it.
+    /// </summary>
+    public bool Attach(int width, int height, bool withDepth, bool withStencil)
     {
         uint id;
         glGenRenderbuffers(1, &id); color = id;
         glBindRenderbuffer(GL_RENDERBUFFER, color);
         glRenderbufferStorage(GL_RENDERBUFFER, GL_RGBA8, width, height);
-        glGenRenderbuffers(1, &id); depth = id;
-        glBindRenderbuffer(GL_RENDERBUFFER, depth);
-        glRenderbufferStorage(GL_RENDERBUFFER, GL_DEPTH24_STENCIL8, width, height);
         glGenFramebuffers(1, &id); fbo = id;
         glBindFramebuffer(GL_FRAMEBUFFER, fbo);
         glFramebufferRenderbuffer(GL_FRAMEBUFFER, GL_COLOR_ATTACHMENT0, GL_RENDERBUFFER, color);
-        glFramebufferRenderbuffer(GL_FRAMEBUFFER, GL_DEPTH_STENCIL_ATTACHMENT, GL_RENDERBUFFER, depth);
+        if (withDepth || withStencil)
+        {
+            glGenRenderbuffers(1, &id); depth = id;
+            glBindRenderbuffer(GL_RENDERBUFFER, depth);
+            glRenderbufferStorage(GL_RENDERBUFFER, withStencil ? GL_DEPTH24_STENCIL8 : GL_DEPTH_COMPONENT24, width, height);
+            glFramebufferRenderbuffer(GL_FRAMEBUFFER, withStencil ? GL_DEPTH_STENCIL_ATTACHMENT : GL_DEPTH_ATTACHMENT, GL_RENDERBUFFER, depth);
+        }
         return glCheckFramebufferStatus(GL_FRAMEBUFFER) == GL_FRAMEBUFFER_COMPLETE;
     }
 
