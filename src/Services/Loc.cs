@@ -42,6 +42,9 @@ public sealed partial class Loc : INotifyPropertyChanged {
             ["th"] = Th,
         };
 
+    /// <summary>XAML の L[Key] の入口。自分自身を返すので、Item[] の通知がそのまま届く。</summary>
+    public Loc L => this;
+
     // XAML: {Binding L[Key], Source={x:Static loc:Loc.Instance}}
     public string this[string key] {
         get {

@@ -107,7 +107,8 @@ public partial class MainWindow : Window
 
     private void OnFilterChecked(object sender, RoutedEventArgs e)
     {
-        if (sender is RadioButton { Tag: string key }) vm.Filter = key;
+        // Tag is SegButton's accent brush, so the filter key comes from which button it is.
+        vm.Filter = sender == FilterOwnedRadio ? "Owned" : sender == FilterMissingRadio ? "Missing" : "All";
     }
 
     /// <summary>並び順のメニュー。開くたびに作るので、表示言語の変更にも追従する。</summary>
