@@ -97,14 +97,15 @@ public unsafe sealed partial class LibretroCore
             case SetCoreOptionsV2:
                 // retro_core_options_v2 { categories, definitions }
                 DeclareOptions((nint*)((nint*)data)[1], null, true);
-                return true;
+                // The answer to v2 tells whether the options are shown by category; here they are not.
+                return false;
             case SetCoreOptionsV2Intl:
             {
                 // retro_core_options_v2_intl { us, local }, each a retro_core_options_v2
                 var us = (nint*)((nint*)data)[0];
                 var local = (nint*)((nint*)data)[1];
                 DeclareOptions((nint*)us[1], local != null ? (nint*)local[1] : null, true);
-                return true;
+                return false;
             }
             case SetCoreOptionsDisplay:
                 // Every declared option stays listed; hiding is only a hint.
