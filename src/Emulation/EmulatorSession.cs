@@ -158,11 +158,12 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
         var keys = declared.Select(o => o.Key)
             .Concat(prev.CoreOptions?.Keys ?? Enumerable.Empty<string>())
             .Concat(next.CoreOptions?.Keys ?? Enumerable.Empty<string>());
-        if (keys.Any(k => OptionValue(prev, k) != OptionValue(next, k)))
-            Interlocked.Exchange(ref optionsChanged, 1);
+        bool optionChanged = keys.Any(k => OptionValue(prev, k) != OptionValue(next, k));
         audioRestart |= prev.AudioDevice != next.AudioDevice || prev.SampleRate != next.SampleRate
             || prev.Exclusive != next.Exclusive || prev.LatencyMs != next.LatencyMs;
+        // The new values stand before the core is told, so the GET_VARIABLE that follows reads them.
         settings = next;
+        if (optionChanged) Interlocked.Exchange(ref optionsChanged, 1);
         if (Slot >= Slots) Slot = Slots - 1;
     }
 
@@ -188,7 +189,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
     unsafe void Run()
     {
         string? tempRom = null;
-        bool input = false;
+        bool input = false, glLive = false;
         try
         {
             var dll = CoreCatalog.DllPath(Request.CoreName);
@@ -240,6 +241,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
                     return;
                 }
                 if (hw.ContextReset != 0) ((delegate* unmanaged<void>)hw.ContextReset)();
+                glLive = true;
             }
             for (uint port = 0; port < MaxPlayers; port++)
                 core.SetControllerPortDevice(port, 1); // RETRO_DEVICE_JOYPAD
@@ -262,8 +264,9 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
         }
         finally
         {
-            // A hardware-rendered core lets go of its GL objects while its context is still current.
-            if (gl != null && hw.ContextDestroy != 0 && core != null)
+            // A hardware-rendered core lets go of its GL objects while its context is still current;
+            // only a context it was handed (ContextReset) is taken back.
+            if (glLive && gl != null && hw.ContextDestroy != 0 && core != null)
                 try { ((delegate* unmanaged<void>)hw.ContextDestroy)(); } catch { }
             try { core?.Dispose(); } catch { }
             core = null;
@@ -295,7 +298,8 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
             {
                 InputManager.Instance.Update();
                 PollHotkeys();
-                DoRequests();
+                // A state that cannot be written or read is told; the game goes on.
+                try { DoRequests(); } catch (Exception ex) { Message?.Invoke(ex.Message); }
                 if (audioRestart) { audioRestart = false; audio?.Dispose(); audio = null; OpenAudio(); }
                 if (audio != null)
                 {

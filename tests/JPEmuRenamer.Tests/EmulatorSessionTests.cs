@@ -179,6 +179,14 @@ public class EmulatorSessionTests
         changed.CoreOptions![ntsc] = "disabled";
         play.ApplySettings(changed);
         WaitFor(() => NextFrame(play, ref seen).W == 256);
+        // A state that cannot be written is told, and the game plays on.
+        var said = new List<string>();
+        play.Message += m => { lock (said) said.Add(m); };
+        changed.StateDir = WriteRom("NotAFolder", [0]);
+        play.ApplySettings(changed);
+        play.RequestSaveState();
+        WaitFor(() => { lock (said) return said.Count > 0; });
+        NextFrame(play, ref seen);
         play.Stop();
         play.ApplySettings(changed.Clone());
         Assert.False(play.ConsumeOptionsChanged());
