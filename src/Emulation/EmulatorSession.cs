@@ -266,7 +266,7 @@ public sealed class EmulatorSession : IRetroHost, IDisposable
         {
             // A hardware-rendered core lets go of its GL objects while its context is still current;
             // only a context it was handed (ContextReset) is taken back.
-            if (glLive && gl != null && hw.ContextDestroy != 0 && core != null)
+            if (glLive && hw.ContextDestroy != 0)
                 try { ((delegate* unmanaged<void>)hw.ContextDestroy)(); } catch { }
             try { core?.Dispose(); } catch { }
             core = null;
