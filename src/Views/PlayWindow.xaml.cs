@@ -325,6 +325,8 @@ public partial class PlayWindow : Window
 
     private void OnHotkey(string name)
     {
+        // Keys pressed in a dialog of this program (the play settings) are not meant for the game.
+        if (!IsActive) return;
         switch (name)
         {
             case "Menu":
