@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Ersetzen aufheben",
         ["IntegerScale"] = "Ganzzahlige Skalierung",
         ["InternalResolutionHint"] = "Die interne Auflösung von 3D-Cores (z. B. N64) wird in den Core-Optionen eingestellt.",
-        ["Key"] = "Taste",
         ["KeyboardComboHint"] = "Tastenkombinationen (z. B. Alt+Enter) sind möglich.",
         ["LangAuto"] = "Automatisch (Windows-Sprache)",
         ["Latency"] = "Latenz",

@@ -135,7 +135,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Stop overriding",
         ["IntegerScale"] = "Integer scaling",
         ["InternalResolutionHint"] = "The internal resolution of 3D cores (e.g. N64) is set in the core options.",
-        ["Key"] = "Key",
         ["KeyboardComboHint"] = "Keyboard combinations (e.g. Alt+Enter) can be assigned.",
         ["LangAuto"] = "Automatic (Windows language)",
         ["Latency"] = "Latency",

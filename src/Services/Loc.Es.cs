@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Deshacer la sustitución",
         ["IntegerScale"] = "Escala entera",
         ["InternalResolutionHint"] = "La resolución interna de los núcleos 3D (p. ej., N64) se ajusta en las opciones del núcleo.",
-        ["Key"] = "Tecla",
         ["KeyboardComboHint"] = "Se admiten combinaciones de teclas (p. ej., Alt+Intro).",
         ["LangAuto"] = "Automático (idioma de Windows)",
         ["Latency"] = "Latencia",

@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Annuler le remplacement",
         ["IntegerScale"] = "Mise à l'échelle entière",
         ["InternalResolutionHint"] = "La résolution interne des cœurs 3D (ex. : N64) se règle dans les options du cœur.",
-        ["Key"] = "Touche",
         ["KeyboardComboHint"] = "Les combinaisons de touches (ex. : Alt+Entrée) sont possibles.",
         ["LangAuto"] = "Automatique (langue de Windows)",
         ["Latency"] = "Latence",

@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Hentikan penggantian",
         ["IntegerScale"] = "Skala bilangan bulat",
         ["InternalResolutionHint"] = "Resolusi internal core 3D (mis. N64) diatur di opsi core.",
-        ["Key"] = "Tombol",
         ["KeyboardComboHint"] = "Kombinasi tombol (mis. Alt+Enter) didukung.",
         ["LangAuto"] = "Otomatis (bahasa Windows)",
         ["Latency"] = "Latensi",

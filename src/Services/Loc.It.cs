@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Annulla sostituzione",
         ["IntegerScale"] = "Scala intera",
         ["InternalResolutionHint"] = "La risoluzione interna dei core 3D (es. N64) si imposta nelle opzioni del core.",
-        ["Key"] = "Tasto",
         ["KeyboardComboHint"] = "Sono supportate combinazioni di tasti (es. Alt+Invio).",
         ["LangAuto"] = "Automatica (lingua di Windows)",
         ["Latency"] = "Latenza",

@@ -135,7 +135,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "上書きをやめる",
         ["IntegerScale"] = "整数倍拡大",
         ["InternalResolutionHint"] = "N64などの3Dのコアの内部解像度は、コア固有の設定で変えられます。",
-        ["Key"] = "キー",
         ["KeyboardComboHint"] = "キーボードは同時押し（例：Alt+Enter）も割り当てられます。",
         ["LangAuto"] = "自動（Windowsの言語）",
         ["Latency"] = "遅延",

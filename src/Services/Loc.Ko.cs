@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "덮어쓰기 해제",
         ["IntegerScale"] = "정수 배율 확대",
         ["InternalResolutionHint"] = "N64 등 3D 코어의 내부 해상도는 코어 전용 설정에서 바꿀 수 있습니다.",
-        ["Key"] = "키",
         ["KeyboardComboHint"] = "키보드는 동시 누르기(예: Alt+Enter)도 할당할 수 있습니다.",
         ["LangAuto"] = "자동(Windows 언어)",
         ["Latency"] = "지연",

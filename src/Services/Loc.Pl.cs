@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Przestań zastępować",
         ["IntegerScale"] = "Skalowanie całkowite",
         ["InternalResolutionHint"] = "Wewnętrzną rozdzielczość rdzeni 3D (np. N64) ustawia się w opcjach rdzenia.",
-        ["Key"] = "Klawisz",
         ["KeyboardComboHint"] = "Obsługiwane są kombinacje klawiszy (np. Alt+Enter).",
         ["LangAuto"] = "Automatycznie (język Windows)",
         ["Latency"] = "Opóźnienie",

@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Desfazer substituição",
         ["IntegerScale"] = "Escala inteira",
         ["InternalResolutionHint"] = "A resolução interna dos núcleos 3D (ex.: N64) é definida nas opções do núcleo.",
-        ["Key"] = "Tecla",
         ["KeyboardComboHint"] = "Combinações de teclas (ex.: Alt+Enter) são aceitas.",
         ["LangAuto"] = "Automático (idioma do Windows)",
         ["Latency"] = "Latência",

@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Отменить переопределение",
         ["IntegerScale"] = "Целочисленное масштабирование",
         ["InternalResolutionHint"] = "Внутреннее разрешение 3D-ядер (например, N64) задаётся в параметрах ядра.",
-        ["Key"] = "Клавиша",
         ["KeyboardComboHint"] = "Поддерживаются сочетания клавиш (например, Alt+Enter).",
         ["LangAuto"] = "Автоматически (язык Windows)",
         ["Latency"] = "Задержка",

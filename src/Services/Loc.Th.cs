@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "เลิกแทนที่",
         ["IntegerScale"] = "ขยายแบบจำนวนเต็ม",
         ["InternalResolutionHint"] = "ความละเอียดภายในของคอร์ 3D (เช่น N64) ตั้งได้ในตัวเลือกคอร์",
-        ["Key"] = "ปุ่ม",
         ["KeyboardComboHint"] = "รองรับปุ่มผสมของคีย์บอร์ด (เช่น Alt+Enter)",
         ["LangAuto"] = "อัตโนมัติ (ภาษาของ Windows)",
         ["Latency"] = "ความหน่วง",

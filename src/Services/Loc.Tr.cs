@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Geçersiz kılmayı kaldır",
         ["IntegerScale"] = "Tam sayı ölçekleme",
         ["InternalResolutionHint"] = "3D çekirdeklerin (ör. N64) iç çözünürlüğü çekirdek seçeneklerinden ayarlanır.",
-        ["Key"] = "Tuş",
         ["KeyboardComboHint"] = "Tuş kombinasyonları (ör. Alt+Enter) desteklenir.",
         ["LangAuto"] = "Otomatik (Windows dili)",
         ["Latency"] = "Gecikme",

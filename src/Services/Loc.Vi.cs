@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "Bỏ thay thế",
         ["IntegerScale"] = "Phóng theo số nguyên",
         ["InternalResolutionHint"] = "Độ phân giải bên trong của lõi 3D (ví dụ N64) được đặt trong tùy chọn lõi.",
-        ["Key"] = "Phím",
         ["KeyboardComboHint"] = "Hỗ trợ tổ hợp phím (ví dụ Alt+Enter).",
         ["LangAuto"] = "Tự động (ngôn ngữ Windows)",
         ["Latency"] = "Độ trễ",

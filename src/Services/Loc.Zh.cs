@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "取消覆盖",
         ["IntegerScale"] = "整数倍放大",
         ["InternalResolutionHint"] = "N64 等 3D 核心的内部分辨率可以在核心专属设置中更改。",
-        ["Key"] = "按键",
         ["KeyboardComboHint"] = "键盘也可设置组合键（例如 Alt+Enter）。",
         ["LangAuto"] = "自动（Windows 的语言）",
         ["Latency"] = "延迟",

@@ -155,7 +155,6 @@ public sealed partial class Loc {
         ["InputResetInherit"] = "取消覆寫",
         ["IntegerScale"] = "整數倍縮放",
         ["InternalResolutionHint"] = "N64 等 3D 核心的內部解析度可在核心選項中變更。",
-        ["Key"] = "按鍵",
         ["KeyboardComboHint"] = "鍵盤也可設定組合鍵（例如 Alt+Enter）。",
         ["LangAuto"] = "自動（Windows 的語言）",
         ["Latency"] = "延遲",

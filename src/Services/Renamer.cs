@@ -131,7 +131,7 @@ public static class Renamer
     {
         try
         {
-            using var zip = ZipFile.Open(zipPath, ZipArchiveMode.Update);
+            using var zip = ZipFile.Open(zipPath, ZipArchiveMode.Update, RomArchiver.ShiftJis);
             var entry = zip.GetEntry(oldName);
             // Returns false without changing anything when the old entry is absent or the new name
             // already exists. Any exception also yields false.

@@ -16,7 +16,8 @@ public static class RomScanner
     public static List<RomFile> Scan(SystemConfig sys, bool subfolders, List<RomFile> cache, IProgress<(int Done, int Total)> progress)
     {
         var exts = new HashSet<string>(sys.Extensions, StringComparer.OrdinalIgnoreCase);
-        var option = subfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+        // A subfolder that may not be opened (System Volume Information on a drive root) is skipped.
+        var option = new EnumerationOptions { RecurseSubdirectories = subfolders, AttributesToSkip = 0 };
         // A folder that does not exist (an unplugged drive, say) is skipped, not an error.
         var files = sys.RomFolders.Where(Directory.Exists)
             .SelectMany(d => Directory.EnumerateFiles(d, "*", option))

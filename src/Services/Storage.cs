@@ -70,6 +70,12 @@ public static class Storage
         return fallback();
     }
 
+    /// <summary>A file whose folder was never made is already gone.</summary>
+    static void DeleteFile(string path)
+    {
+        if (File.Exists(path)) File.Delete(path);
+    }
+
     static void Write<T>(string path, T value)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path)!);
@@ -82,7 +88,7 @@ public static class Storage
     /// <summary>前回のスキャン結果。変わっていないファイルは CRC を計算し直さない。</summary>
     public static List<RomFile> LoadCache(string systemId) => Load(CachePath(systemId), () => new List<RomFile>());
     public static void SaveCache(string systemId, List<RomFile> roms) => Write(CachePath(systemId), roms);
-    public static void DeleteCache(string systemId) => File.Delete(CachePath(systemId));
+    public static void DeleteCache(string systemId) => DeleteFile(CachePath(systemId));
 
     public static List<RenameRun> LoadHistory() => Load(HistoryPath, () => new List<RenameRun>());
 
@@ -96,7 +102,7 @@ public static class Storage
     /// <summary>An empty layer keeps no file.</summary>
     public static void SaveGame(string gameKey, GameOverrides game)
     {
-        if (game.Play.IsEmpty) File.Delete(GamePath(gameKey));
+        if (game.Play.IsEmpty) DeleteFile(GamePath(gameKey));
         else Write(GamePath(gameKey), game);
     }
 

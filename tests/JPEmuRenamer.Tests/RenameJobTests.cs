@@ -14,13 +14,13 @@ public class RenameJobTests
         var roms = Directory.CreateDirectory(Path.Combine(dir, "roms")).FullName;
         byte[] plain = TestData.Rom(1), zipped = TestData.Rom(2), body = TestData.Rom(3);
         File.WriteAllBytes(Path.Combine(roms, "a.nes"), plain);
-        TestData.Zip(Path.Combine(roms, "b.zip"), ("bb.nes", zipped));
+        TestData.Zip(Path.Combine(roms, "b.zip"), ("ドラゴン改.nes", zipped));
         File.WriteAllBytes(Path.Combine(roms, "c.nes"), TestData.WithInesHeader(body));
         File.WriteAllBytes(Path.Combine(roms, "junk.nes"), TestData.Rom(9));
         var sys = new SystemConfig
         {
             Name = "ファミコン", RomFolders = [roms], Extensions = [".nes", ".zip"],
-            DatPath = TestData.Dat(dir, ("Alpha", TestData.Crc(plain)), ("Beta", TestData.Crc(zipped)),
+            DatPath = TestData.Dat(dir, ("Alpha", TestData.Crc(plain)), ("ベータ", TestData.Crc(zipped)),
                                    ("Gamma", TestData.Crc(body)), ("Delta", 0x12345678)),
             UnknownFolder = Path.Combine(dir, "unknown"), MoveUnknown = true,
         };
@@ -29,7 +29,7 @@ public class RenameJobTests
         var scanned = RomScanner.Scan(sys, true, Storage.LoadCache(sys.Id), new Progress<(int, int)>());
         Storage.SaveCache(sys.Id, scanned);
         var items = Matcher.Match(entries, scanned, sys);
-        Assert.Equal(["Alpha:NameDiff", "Beta:NameDiff", "Gamma:NameDiff", "Delta:Missing", "junk.nes:NotInDat"],
+        Assert.Equal(["Alpha:NameDiff", "ベータ:NameDiff", "Gamma:NameDiff", "Delta:Missing", "junk.nes:NotInDat"],
             items.Select(i => i.Title + ":" + i.Status));
 
         var result = Renamer.Execute(items.Where(i => i.IsChecked && i.CanRename), sys, true);
@@ -39,17 +39,17 @@ public class RenameJobTests
         Storage.SaveHistory(history);
 
         Assert.Empty(result.Errors);
-        Assert.Equal(["Alpha.nes", "Beta.zip", "Gamma.nes"], Directory.GetFiles(roms).Select(Path.GetFileName).Order());
+        Assert.Equal(["Alpha.nes", "Gamma.nes", "ベータ.zip"], Directory.GetFiles(roms).Select(Path.GetFileName).Order());
         Assert.True(File.Exists(Path.Combine(sys.UnknownFolder, "junk.nes")));
-        using (var zip = ZipFile.OpenRead(Path.Combine(roms, "Beta.zip")))
-            Assert.Equal("Beta.nes", zip.Entries.Single().FullName);
+        using (var zip = ZipFile.Open(Path.Combine(roms, "ベータ.zip"), ZipArchiveMode.Read, RomArchiver.ShiftJis))
+            Assert.Equal("ベータ.nes", zip.Entries.Single().FullName);
 
         var errors = new List<string>();
         Assert.Equal(4, Renamer.Undo(Storage.LoadHistory().Last(), errors));
         Assert.Empty(errors);
         Assert.Equal(["a.nes", "b.zip", "c.nes", "junk.nes"], Directory.GetFiles(roms).Select(Path.GetFileName).Order());
-        using (var zip = ZipFile.OpenRead(Path.Combine(roms, "b.zip")))
-            Assert.Equal("bb.nes", zip.Entries.Single().FullName);
+        using (var zip = ZipFile.Open(Path.Combine(roms, "b.zip"), ZipArchiveMode.Read, RomArchiver.ShiftJis))
+            Assert.Equal("ドラゴン改.nes", zip.Entries.Single().FullName);
     }
 
     [Fact]

@@ -20,7 +20,11 @@ public class StorageTests
     {
         var key = Guid.NewGuid().ToString("N")[..8].ToUpperInvariant();
         bool HasFile() => Directory.EnumerateFiles(Storage.Root, key + "*", SearchOption.AllDirectories).Any();
+        var games = Path.Combine(Storage.Root, "games");
+        if (Directory.Exists(games)) Directory.Delete(games, true);
 
+        Storage.SaveGame(key, new GameOverrides());
+        Assert.False(HasFile());
         Storage.SaveGame(key, new GameOverrides { Play = { Volume = 30 } });
         Assert.Equal(30, Storage.LoadGame(key).Play.Volume);
         Assert.True(HasFile());
