@@ -114,8 +114,12 @@ public static class Renamer
                     continue;
                 }
                 File.Move(r.To, r.From);
-                if (r.InnerFrom != null && r.InnerTo != null)
-                    RenameZipEntry(r.From, r.InnerTo, r.InnerFrom);
+                if (r.InnerFrom != null && r.InnerTo != null && !RenameZipEntry(r.From, r.InnerTo, r.InnerFrom))
+                {
+                    // The file is back, but its entry keeps the new name.
+                    errors.Add(Path.GetFileName(r.From) + "：" + r.InnerTo);
+                    continue;
+                }
                 undone++;
             }
             catch (Exception ex)

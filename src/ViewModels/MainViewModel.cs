@@ -305,6 +305,7 @@ public partial class MainViewModel : ObservableObject
         {
             SetItems(new List<GameItem>());
             StatusText = Services.Loc.T("Ready");
+            IsBusy = false;
             return;
         }
         IsBusy = true;

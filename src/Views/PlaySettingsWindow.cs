@@ -151,11 +151,19 @@ public partial class PlaySettingsWindow : Window
         DetailPanel.Children.Add(playerBox);
         var mappingHost = new StackPanel();
         DetailPanel.Children.Add(mappingHost);
+        int mappingFirst = rows.Count;
         playerBox.SelectionChanged += (_, _) =>
         {
             detailPlayer = Math.Max(0, playerBox.SelectedIndex);
             mappingHost.Children.Clear();
+            int end = rows.Count;
             Mapping(mappingHost, "Detail", detailPlayer, showTurbo: true);
+            // The new rows take the old player's place in the refresh list and show at once.
+            var fresh = rows.GetRange(end, rows.Count - end);
+            rows.RemoveRange(end, fresh.Count);
+            rows.RemoveRange(mappingFirst, fresh.Count);
+            rows.InsertRange(mappingFirst, fresh);
+            foreach (var (_, refresh) in fresh) refresh();
         };
         Mapping(mappingHost, "Detail", detailPlayer, showTurbo: true);
         Slider(DetailPanel, "Detail", Loc.T("TurboRate"), nameof(PlaySettings.TurboRate), 1, 10, 1, Loc.T("TurboRateFmt"));

@@ -471,7 +471,7 @@ public partial class PlayWindow : Window
         };
         dlg.SettingsChanged += ApplyContextSettings;
         dlg.ShowDialog();
-        if (stayTop) Topmost = true;
+        if (stayTop && fullscreen) Topmost = true;
         ApplyContextSettings();
         navState.Clear();
         foreach (var key in new[] { "up", "down", "ok", "back" })
