@@ -18,12 +18,12 @@ public class AppSettings
     /// Has no initializer, so it is null until a system has been chosen.
     /// </summary>
     public string LastSystemId { get; set; }
-    public string Language { get; set; } = "";                 // 空 = OS に従う("ja"/"en")
-    public string Theme { get; set; } = "Light";               // Light | Dark
+    public string Language { get; set; } = "";                 // 空 = OS に従う(Loc.Languages のコード)
+    public string Theme { get; set; } = "Light";               // Light | Dark | Aqua | Metal | Pink | Chic
     public double UiScale { get; set; } = 1.0;                 // 0.85 ～ 1.25
     public double FontSize { get; set; } = 14;                 // 10 ～ 20
-    public string ListFilter { get; set; } = "All";            // All | MatchOnly | DiffOnly | NoDat
-    public string ListSort { get; set; } = "";                 // Name | Size | CrcStatus | (空= OS順)
+    public string ListFilter { get; set; } = "All";            // All | Owned | Missing
+    public string ListSort { get; set; } = "";                 // MainViewModel.SortOptions のキー (空 = Kana)
 
     // スキャン
     public bool RenameInsideZip { get; set; } = true;
@@ -60,7 +60,7 @@ public class SystemConfig
     /// </summary>
     public string Id { get; set; } = Guid.NewGuid().ToString("N");
     public string Name { get; set; } = "";          // 例「PSP」
-    public string IconKind { get; set; } = "cart";  // disc | cart | chip | globe | controller
+    public string IconKind { get; set; } = "cart";  // SystemPresets.IconKinds のいずれか
     public string Color { get; set; } = "#F06B70";  // 丸に出す頭文字の背景色
     public string CustomIconPath { get; set; } = "";
 
@@ -70,13 +70,13 @@ public class SystemConfig
     public string UnknownFolder { get; set; } = "";
     public string OwnShotFolder { get; set; } = "";    // システムごとの標準画面
 
-    // ヘッダー解決：Auto / Always / Plain（解決させない）
+    // ヘッダー解決：Auto / Include / Exclude
     public string HeaderMode { get; set; } = "Auto";
     public bool MoveUnknown { get; set; } // 移動モードで不明な ROM を移動させるか（既定は移動しない）
     public bool DisplayRenameOnly { get; set; }
 
     // プレイ
-    public string LaunchMode { get; set; } = "Core";   // Core | External | Rom
+    public string LaunchMode { get; set; } = "Core";   // Core | External
     public string EmulatorPath { get; set; } = "";
     public string EmulatorArgs { get; set; } = "\"{rom}\"";
     public string EmulatorWorkDir { get; set; } = "";
