@@ -26,7 +26,7 @@ public sealed class InputManager
 
     readonly object gate = new();
     int users;
-    bool sdl;
+    bool sdlReady;
     long lastUpdate;
     IReadOnlyList<Pad> pads = [];
 
@@ -46,8 +46,8 @@ public sealed class InputManager
                 // 機器の抜き差しは SDL 自身のスレッドで見張らせる（Update はどのスレッドからも呼ばれる）
                 SDL_SetHint("SDL_JOYSTICK_THREAD", "1");
                 SDL_SetHint("SDL_JOYSTICK_ALLOW_BACKGROUND_EVENTS", "1");
-                sdl = SDL_InitSubSystem(SDL_INIT_GAMECONTROLLER) == 0;
-                if (sdl)
+                sdlReady = SDL_InitSubSystem(SDL_INIT_GAMECONTROLLER) == 0;
+                if (sdlReady)
                 {
                     // イベントは読まないので積ませない。状態は SDL_GameControllerUpdate で更新する
                     SDL_JoystickEventState(0);
@@ -56,7 +56,7 @@ public sealed class InputManager
             }
             catch (Exception e) when (e is DllNotFoundException or EntryPointNotFoundException or BadImageFormatException)
             {
-                sdl = false;
+                sdlReady = false;
             }
             lastUpdate = 0;
         }
@@ -69,11 +69,11 @@ public sealed class InputManager
         lock (gate)
         {
             if (users == 0 || --users > 0) return;
-            if (!sdl) return;
+            if (!sdlReady) return;
             foreach (var p in pads) Close(p);
             pads = [];
             SDL_QuitSubSystem(SDL_INIT_GAMECONTROLLER);
-            sdl = false;
+            sdlReady = false;
         }
     }
 
@@ -85,7 +85,7 @@ public sealed class InputManager
     {
         lock (gate)
         {
-            if (!sdl) return;
+            if (!sdlReady) return;
             lastUpdate = Environment.TickCount64;
             SDL_GameControllerUpdate();
             var list = pads.Where(p => SDL_GameControllerGetAttached(p.Handle) != 0).ToList();
@@ -112,14 +112,14 @@ public sealed class InputManager
     }
 
     // 誰も Update を呼ばない間（ゲームの一時停止中のメニューなど）に古い状態を読まないように
-    void Fresh()
+    void UpdateIfStale()
     {
-        if (sdl && Environment.TickCount64 - lastUpdate > 50) Update();
+        if (sdlReady && Environment.TickCount64 - lastUpdate > 50) Update();
     }
 
     Pad? PadOf(int player)
     {
-        Fresh();
+        UpdateIfStale();
         var list = pads;
         return player >= 0 && player < list.Count ? list[player] : null;
     }
@@ -227,7 +227,7 @@ public sealed class InputManager
         internal Capture(InputManager input)
         {
             this.input = input;
-            input.Fresh();
+            input.UpdateIfStale();
             foreach (int vk in ScanKeys()) if (input.KeyDown(vk)) heldKeys.Add(vk);
             foreach (var b in PadButtons()) heldButtons.Add(b);
             foreach (var a in PadAxes()) heldAxes.Add(a);

@@ -186,7 +186,7 @@ public unsafe sealed partial class LibretroCore : IDisposable
     [UnmanagedCallersOnly(CallConvs = [typeof(System.Runtime.CompilerServices.CallConvCdecl)])]
     static unsafe void LogCallback(int level, byte* fmt)
     {
-        try { _ = string.IsNullOrEmpty(Marshal.PtrToStringUTF8((nint)fmt)); }
+        try { Trace?.Invoke(Marshal.PtrToStringUTF8((nint)fmt) ?? ""); }
         catch { }
     }
 
