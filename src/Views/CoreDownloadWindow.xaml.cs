@@ -21,7 +21,7 @@ namespace JPEmuRenamer.Views
         private sealed class Row
         {
             public required CoreInfo Core;
-            public required System.Windows.Controls.CheckBox Check;
+            public required CheckBox Check;
             public required TextBlock Size;
             public required TextBlock Status;
             public long? RemoteSize;
@@ -40,7 +40,7 @@ namespace JPEmuRenamer.Views
             // Core names of the passed systems; empty or null names are dropped.
             registeredDefaults = systems.Select(CoreCatalog.CoreNameFor)
                                         .Where(n => !string.IsNullOrEmpty(n))
-                                        .ToHashSet()!;
+                                        .ToHashSet();
             IntroText.Text = Loc.F("BulkCoreIntro", CoreCatalog.BuildbotBase);
 
             SelectRegistered.Content = Loc.T("BulkSelectRegistered");
@@ -98,7 +98,7 @@ namespace JPEmuRenamer.Views
             foreach (var core in ordered)
             {
                 CoreGrid.RowDefinitions.Add(new RowDefinition());
-                var check = new System.Windows.Controls.CheckBox { VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(4, 6, 10, 6) };
+                var check = new CheckBox { VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(4, 6, 10, 6) };
                 check.Checked += (_, _) => UpdateSummary();
                 check.Unchecked += (_, _) => UpdateSummary();
 
@@ -115,7 +115,7 @@ namespace JPEmuRenamer.Views
                                              Margin = new Thickness(4, 0, 4, 0) };
 
                 // Whole row is clickable (except the checkbox, which handles itself).
-                var rowHit = new Border { Background = Brushes.Transparent, Child = null };
+                var rowHit = new Border { Background = Brushes.Transparent };
                 // During a run SetBusy disables the checkboxes, so row clicks change nothing
                 // either.
                 rowHit.MouseLeftButtonUp += (_, _) => { if (check.IsEnabled) check.IsChecked = !check.IsChecked.GetValueOrDefault(); };

@@ -49,7 +49,7 @@ namespace JPEmuRenamer.Views
             catch (Exception ex) { MessageBox.Show(this, ex.Message, Title, MessageBoxButton.OK, MessageBoxImage.Warning); }
         }
 
-        Brush B(string key) => (Brush)FindResource(key);
+        Brush BrushOf(string key) => (Brush)FindResource(key);
 
         // ---------------- Markdown renderer ----------------
         void Render(string source)
@@ -58,8 +58,8 @@ namespace JPEmuRenamer.Views
             {
                 FontFamily = (FontFamily)FindResource("UiFont"),
                 FontSize = 14.5,
-                Foreground = B("TextBrush"),
-                Background = B("BgBrush"),
+                Foreground = BrushOf("TextBrush"),
+                Background = BrushOf("BgBrush"),
                 PagePadding = new Thickness(36, 24, 36, 40),
                 LineHeight = 25,
                 TextAlignment = TextAlignment.Left,
@@ -93,7 +93,7 @@ namespace JPEmuRenamer.Views
                     {
                         FontSize = 23, FontWeight = FontWeights.Bold,
                         Margin = new Thickness(0, doc.Blocks.Count == 0 ? 0 : 30, 0, 8),
-                        BorderBrush = B("LineBrush"), BorderThickness = new Thickness(0, 0, 0, 1),
+                        BorderBrush = BrushOf("LineBrush"), BorderThickness = new Thickness(0, 0, 0, 1),
                         Padding = new Thickness(0, 0, 0, 6)
                     };
                     doc.Blocks.Add(p);
@@ -135,7 +135,7 @@ namespace JPEmuRenamer.Views
                     bool isHeader = table == null;
                     if (table == null)
                     {
-                        table = new Table { CellSpacing = 0, Margin = new Thickness(0, 8, 0, 12), BorderBrush = B("LineBrush"), BorderThickness = new Thickness(1) };
+                        table = new Table { CellSpacing = 0, Margin = new Thickness(0, 8, 0, 12), BorderBrush = BrushOf("LineBrush"), BorderThickness = new Thickness(1) };
                         for (int i = 0; i < cells.Count; i++)
                         {
                             // Last column wider, first column medium.
@@ -149,7 +149,7 @@ namespace JPEmuRenamer.Views
                     // The header is counted in Rows, so the first data row sees 1 and gets
                     // PanelBrush, and the next gets Panel2Brush. rows is always set whenever table
                     // is, so the null-forgiving operator holds.
-                    var row = new TableRow { Background = isHeader ? B("Panel3Brush") : (rows!.Rows.Count % 2 == 0 ? B("Panel2Brush") : B("PanelBrush")) };
+                    var row = new TableRow { Background = isHeader ? BrushOf("Panel3Brush") : (rows!.Rows.Count % 2 == 0 ? BrushOf("Panel2Brush") : BrushOf("PanelBrush")) };
                     foreach (var c in cells)
                     {
                         var para = new Paragraph { Margin = new Thickness(0), FontWeight = isHeader ? FontWeights.SemiBold : FontWeights.Normal };
@@ -157,7 +157,7 @@ namespace JPEmuRenamer.Views
                         row.Cells.Add(new TableCell(para)
                         {
                             Padding = new Thickness(10, 6, 10, 6),
-                            BorderBrush = B("LineBrush"),
+                            BorderBrush = BrushOf("LineBrush"),
                             BorderThickness = new Thickness(0, 0, 1, 1)
                         });
                     }
@@ -168,12 +168,12 @@ namespace JPEmuRenamer.Views
                     EndBlocks();
                     var p = new Paragraph
                     {
-                        Background = B("Panel2Brush"),
-                        BorderBrush = B("AccentBrush"),
+                        Background = BrushOf("Panel2Brush"),
+                        BorderBrush = BrushOf("AccentBrush"),
                         BorderThickness = new Thickness(3, 0, 0, 0),
                         Padding = new Thickness(14, 8, 14, 8),
                         Margin = new Thickness(0, 8, 0, 10),
-                        Foreground = B("SubBrush")
+                        Foreground = BrushOf("SubBrush")
                     };
                     AddInlines(p.Inlines, line.Substring(2));
                     doc.Blocks.Add(p);
@@ -215,13 +215,13 @@ namespace JPEmuRenamer.Views
                     {
                         FontFamily = new FontFamily("Consolas, Yu Gothic UI"),
                         FontSize = 13,
-                        Foreground = B("TextBrush")
+                        Foreground = BrushOf("TextBrush")
                     };
                     var chip = new Border
                     {
                         Child = code,
-                        Background = B("Panel3Brush"),
-                        BorderBrush = B("Line2Brush"),
+                        Background = BrushOf("Panel3Brush"),
+                        BorderBrush = BrushOf("Line2Brush"),
                         BorderThickness = new Thickness(1),
                         CornerRadius = new CornerRadius(4),
                         Padding = new Thickness(5, 0, 5, 1),
@@ -246,15 +246,15 @@ namespace JPEmuRenamer.Views
                 {
                     Text = text, TextWrapping = TextWrapping.Wrap,
                     FontSize = sub ? 13 : 14, FontWeight = sub ? FontWeights.Normal : FontWeights.SemiBold,
-                    Foreground = sub ? B("SubBrush") : B("TextBrush")
+                    Foreground = sub ? BrushOf("SubBrush") : BrushOf("TextBrush")
                 },
                 Background = Brushes.Transparent,
                 CornerRadius = new CornerRadius(6),
                 Padding = new Thickness(sub ? 22 : 10, 5, 8, 5),
                 Margin = new Thickness(0, sub ? 0 : 8, 0, 0),
-                Cursor = System.Windows.Input.Cursors.Hand
+                Cursor = Cursors.Hand
             };
-            item.MouseEnter += (_, _) => item.Background = B("Panel3Brush");
+            item.MouseEnter += (_, _) => item.Background = BrushOf("Panel3Brush");
             item.MouseLeave += (_, _) => item.Background = Brushes.Transparent;
             item.MouseLeftButtonUp += (_, _) => target.BringIntoView();
             TocPanel.Children.Add(item);

@@ -77,7 +77,7 @@ public partial class PlaySettingsWindow : Window
             context.System != null);
         if (context.Game != null)
             Radio("Game", context.GameTitle != null
-                ? Loc.F("ScopeGame", Trim(context.GameTitle!, 24)) : Loc.T("ScopeGameNone"),
+                ? Loc.F("ScopeGame", Trim(context.GameTitle, 24)) : Loc.T("ScopeGameNone"),
                 true);
     }
 
@@ -138,9 +138,8 @@ public partial class PlaySettingsWindow : Window
         Section(BasicPanel, Loc.T("SecAudio"), null);
         Slider(BasicPanel, "Basic", Loc.T("Volume"), nameof(PlaySettings.Volume), 0, 100, 5, "{0}%");
         Toggle(BasicPanel, "Basic", Loc.T("Mute"), nameof(PlaySettings.Mute));
-        var devices = AudioOutput.Devices();
         Choice(BasicPanel, "Basic", Loc.T("AudioDevice"), nameof(PlaySettings.AudioDevice),
-            new[] { ("", Loc.T("DefaultDevice")) }.Concat(devices.Select(d => (d.Item1, d.Item2))).ToArray());
+            new[] { ("", Loc.T("DefaultDevice")) }.Concat(AudioOutput.Devices()).ToArray());
 
         // ─── 詳細設定 ───
         Section(DetailPanel, Loc.T("SecController"), Loc.T("SecControllerDetailHint"));
@@ -333,7 +332,7 @@ public partial class PlaySettingsWindow : Window
     void Slider(StackPanel p, string tab, string label, string prop, int min, int max, int step, string format)
     {
         RegisterTab(tab, prop);
-        var grid = new DockPanel();
+        var panel = new DockPanel();
         var valueText = new TextBlock
         {
             Width = 70, VerticalAlignment = VerticalAlignment.Center,
@@ -345,8 +344,8 @@ public partial class PlaySettingsWindow : Window
             Minimum = min, Maximum = max, TickFrequency = step, IsSnapToTickEnabled = true,
             VerticalAlignment = VerticalAlignment.Center
         };
-        grid.Children.Add(valueText);
-        grid.Children.Add(slider);
+        panel.Children.Add(valueText);
+        panel.Children.Add(slider);
         bool updating = false;
         slider.ValueChanged += (_, _) =>
         {
@@ -357,7 +356,7 @@ public partial class PlaySettingsWindow : Window
             SettingsChanged?.Invoke();
         };
         slider.PreviewMouseUp += (_, _) => { foreach (var (_, refresh) in rows) refresh(); };
-        Row(p, label, () => Get(Layer, prop) != null, () => Set(prop, null), grid);
+        Row(p, label, () => Get(Layer, prop) != null, () => Set(prop, null), panel);
         rows.Add((tab, () =>
         {
             updating = true;
@@ -370,7 +369,7 @@ public partial class PlaySettingsWindow : Window
     void Folder(StackPanel p, string tab, string label, string prop, string defaultPath)
     {
         RegisterTab(tab, prop);
-        var grid = new DockPanel();
+        var panel = new DockPanel();
         var btn = new Button { Content = Loc.T("Browse"), Margin = new Thickness(8, 0, 0, 0) };
         DockPanel.SetDock(btn, Dock.Right);
         var box = new TextBox
@@ -378,8 +377,8 @@ public partial class PlaySettingsWindow : Window
             VerticalContentAlignment = VerticalAlignment.Center,
             ToolTip = Loc.F("DefaultFolder", defaultPath)
         };
-        grid.Children.Add(btn);
-        grid.Children.Add(box);
+        panel.Children.Add(btn);
+        panel.Children.Add(box);
         bool updating = false;
         box.LostFocus += (_, _) =>
         {
@@ -399,7 +398,7 @@ public partial class PlaySettingsWindow : Window
             Set(prop, dlg.FolderName);
             Changed();
         };
-        Row(p, label, () => Get(Layer, prop) != null, () => Set(prop, null), grid);
+        Row(p, label, () => Get(Layer, prop) != null, () => Set(prop, null), panel);
         rows.Add((tab, () =>
         {
             updating = true;
@@ -411,12 +410,12 @@ public partial class PlaySettingsWindow : Window
 
     void BiosFolder(StackPanel p)
     {
-        var grid = new DockPanel();
+        var panel = new DockPanel();
         var btn = new Button { Content = Loc.T("Browse"), Margin = new Thickness(8, 0, 0, 0) };
         DockPanel.SetDock(btn, Dock.Right);
         var box = new TextBox { Text = context.App.BiosDir, VerticalContentAlignment = VerticalAlignment.Center };
-        grid.Children.Add(btn);
-        grid.Children.Add(box);
+        panel.Children.Add(btn);
+        panel.Children.Add(box);
         box.LostFocus += (_, _) => { context.App.BiosDir = box.Text.Trim().Trim('"'); Changed(); };
         btn.Click += (_, _) =>
         {
@@ -426,7 +425,7 @@ public partial class PlaySettingsWindow : Window
             Changed();
         };
         Row(p, Loc.T("BiosDir"), () => !string.IsNullOrEmpty(context.App.BiosDir),
-            () => { context.App.BiosDir = ""; box.Text = ""; }, grid);
+            () => { context.App.BiosDir = ""; box.Text = ""; }, panel);
         Note(p, Loc.F("EmptyMeansDefault", Storage.DefaultBiosDir));
     }
 
@@ -501,9 +500,8 @@ public partial class PlaySettingsWindow : Window
             Grid.SetRow(keyBtn, row); Grid.SetColumn(keyBtn, 2);
             grid.Children.Add(padBtn);
             grid.Children.Add(keyBtn);
-            string c = control;
-            padBtn.Click += (_, _) => StartCapture(padBtn, keys: false, b => SetBinding(player, c, false, b));
-            keyBtn.Click += (_, _) => StartCapture(keyBtn, keys: true, b => SetBinding(player, c, true, b));
+            padBtn.Click += (_, _) => StartCapture(padBtn, keys: false, b => SetBinding(player, control, false, b));
+            keyBtn.Click += (_, _) => StartCapture(keyBtn, keys: true, b => SetBinding(player, control, true, b));
             CheckBox? turbo = null;
             if (showTurbo)
             {
@@ -515,18 +513,18 @@ public partial class PlaySettingsWindow : Window
                 turbo.Click += (_, _) =>
                 {
                     var pm = EditableInput().Players[player];
-                    pm.Turbo.Remove(c);
-                    if (cb.IsChecked == true) pm.Turbo.Add(c);
+                    pm.Turbo.Remove(control);
+                    if (cb.IsChecked == true) pm.Turbo.Add(control);
                     Changed();
                 };
             }
             rows.Add((tab, () =>
             {
                 var pm = EffectiveInput.Players.ElementAtOrDefault(player) ?? new PlayerMap();
-                var list = pm.Buttons.GetValueOrDefault(c) ?? new List<InputBinding>();
+                var list = pm.Buttons.GetValueOrDefault(control) ?? new List<InputBinding>();
                 if (captureButton != padBtn) padBtn.Content = Describe(list.Where(b => !IsKey(b)));
                 if (captureButton != keyBtn) keyBtn.Content = Describe(list.Where(IsKey));
-                if (turbo != null) turbo.IsChecked = pm.Turbo.Contains(c);
+                if (turbo != null) turbo.IsChecked = pm.Turbo.Contains(control);
             }));
             row++;
         }
@@ -570,12 +568,11 @@ public partial class PlaySettingsWindow : Window
             Grid.SetRow(keyBtn, row); Grid.SetColumn(keyBtn, 2);
             grid.Children.Add(padBtn);
             grid.Children.Add(keyBtn);
-            string hk = h;
-            padBtn.Click += (_, _) => StartCapture(padBtn, keys: false, b => SetHotkey(hk, false, b));
-            keyBtn.Click += (_, _) => StartCapture(keyBtn, keys: true, b => SetHotkey(hk, true, b));
+            padBtn.Click += (_, _) => StartCapture(padBtn, keys: false, b => SetHotkey(h, false, b));
+            keyBtn.Click += (_, _) => StartCapture(keyBtn, keys: true, b => SetHotkey(h, true, b));
             rows.Add(("Detail", () =>
             {
-                var list = EffectiveInput.Hotkeys.GetValueOrDefault(hk) ?? new List<InputBinding>();
+                var list = EffectiveInput.Hotkeys.GetValueOrDefault(h) ?? new List<InputBinding>();
                 if (captureButton != padBtn) padBtn.Content = Describe(list.Where(b => !IsKey(b)));
                 if (captureButton != keyBtn) keyBtn.Content = Describe(list.Where(IsKey));
             }));

@@ -498,14 +498,14 @@ public partial class PlayWindow : Window
         var input = InputManager.Instance;
         var p1 = settings.Input?.Players.FirstOrDefault();
 
-        bool Pad(string control, int[] keys)
+        bool Pressed(string control, int[] keys)
             => keys.Any(input.KeyDown)
                || (p1 != null && p1.Buttons.TryGetValue(control, out var b) && input.AnyActive(b));
 
-        bool up = Pad("Up", [38]);
-        bool down = Pad("Down", [40]);
-        bool ok = Pad("A", [13, 32]);
-        bool back = Pad("B", [8]);
+        bool up = Pressed("Up", [38]);
+        bool down = Pressed("Down", [40]);
+        bool ok = Pressed("A", [13, 32]);
+        bool back = Pressed("B", [8]);
 
         if (Edge("up", up, true)) Move(-1);
         if (Edge("down", down, true)) Move(1);

@@ -80,7 +80,7 @@ public partial class SnapshotBatchWindow : Window
         cts.Dispose();
         cts = null;
         // On cancel the bar stays where the last item left it.
-        Progress.Value = cancelled ? Progress.Value : 1;
+        if (!cancelled) Progress.Value = 1;
         StopButton.Visibility = Visibility.Hidden;
         StartButton.Visibility = Visibility.Visible;
         SkipExisting.IsEnabled = true;
