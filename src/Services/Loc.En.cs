@@ -264,14 +264,14 @@ public sealed partial class Loc {
         ["WasapiExclusive"] = "WASAPI exclusive",
         ["WasapiShared"] = "WASAPI shared",
         ["WindowMode"] = "Display",
-        // 3/7 input: InputManager.Describe
+        // input: InputManager.Describe
         ["PadButton"] = "Pad {0}",
         ["PadLeftStick"] = "Left stick {0}",
         ["PadRightStick"] = "Right stick {0}",
         ["PadLeftTrigger"] = "Left trigger",
         ["PadRightTrigger"] = "Right trigger",
         ["PadAxis"] = "Axis {0} {1}",
-        // 2/7 main window
+        // main window
         ["TabPlay"] = "Play",
         ["TabRename"] = "Rename",
         ["AddSystem"] = "+ Add system",
@@ -308,7 +308,7 @@ public sealed partial class Loc {
         ["Rescan"] = "Rescan",
         ["NoSystemsPrompt"] = "There are no systems yet. Use \"+ Add system\" at the bottom left to create one.",
         ["NeedsSetupPrompt"] = "This system is not set up yet. Set its ROM folders (and a DAT file for renaming) in \"System settings\".",
-        // 4/7 play: EmulatorSession
+        // play: EmulatorSession
         ["SessionNoCore"] = "The built-in core \"{0}\" is not installed.",
         ["SessionCoreBusy"] = "Another game is running on a built-in core.",
         ["SessionLoadFailed"] = "Could not load the game.",

@@ -264,14 +264,14 @@ public sealed partial class Loc {
         ["WasapiExclusive"] = "WASAPI排他",
         ["WasapiShared"] = "WASAPI共有",
         ["WindowMode"] = "表示",
-        // 3/7 input: InputManager.Describe
+        // input: InputManager.Describe
         ["PadButton"] = "パッド {0}",
         ["PadLeftStick"] = "左スティック {0}",
         ["PadRightStick"] = "右スティック {0}",
         ["PadLeftTrigger"] = "左トリガー",
         ["PadRightTrigger"] = "右トリガー",
         ["PadAxis"] = "軸{0} {1}",
-        // 2/7 メイン画面
+        // メイン画面
         ["TabPlay"] = "プレイ",
         ["TabRename"] = "リネーム",
         ["AddSystem"] = "＋ 機種を追加",
@@ -308,7 +308,7 @@ public sealed partial class Loc {
         ["Rescan"] = "再照合",
         ["NoSystemsPrompt"] = "機種がまだありません。左下の「＋ 機種を追加」で機種を作ってください。",
         ["NeedsSetupPrompt"] = "この機種はまだ設定されていません。「機種の設定」でROMフォルダ（リネームにはDATファイルも）を指定してください。",
-        // 4/7 play: EmulatorSession
+        // play: EmulatorSession
         ["SessionNoCore"] = "内蔵コア「{0}」がインストールされていません。",
         ["SessionCoreBusy"] = "別のゲームが内蔵コアで動いています。",
         ["SessionLoadFailed"] = "ゲームを読み込めませんでした。",

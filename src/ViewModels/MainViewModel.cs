@@ -167,7 +167,7 @@ public partial class MainViewModel : ObservableObject
     public MainViewModel(AppSettings settings)
     {
         this.settings = settings;
-        Services.Loc.Instance.Language = settings.Language;
+        Loc.Instance.Language = settings.Language;
         // Stored values are clamped or replaced, so a hand-edited settings file cannot give an
         // unusable scale, font, filter or sort. An unknown filter becomes "All" and an unknown
         // sort becomes "Kana".
@@ -177,7 +177,7 @@ public partial class MainViewModel : ObservableObject
         sort = SortOptions.Any(o => o.Key == settings.ListSort) ? settings.ListSort : "Kana";
         GameItem.HideExtensions = settings.HideExtensions;
         GameItem.ShowFlags = settings.ShowFlags;
-        statusText = Services.Loc.T("Ready");
+        statusText = Loc.T("Ready");
         // 初回だけ、機種の「不明品の移動先」を割り当てる。未入力の機種は
         // 他の機種と同じにしておけば個別に設定し忘れない
         if (!settings.MoveDefaultsApplied)
@@ -198,9 +198,9 @@ public partial class MainViewModel : ObservableObject
         itemsView = CollectionViewSource.GetDefaultView(items);
         // A language change re-localises the bound texts and reloads the list, so the status line
         // and list texts are rebuilt in the new language.
-        Services.Loc.Instance.PropertyChanged += (_, e) =>
+        Loc.Instance.PropertyChanged += (_, e) =>
         {
-            if (e.PropertyName != nameof(Services.Loc.Language)) return;
+            if (e.PropertyName != nameof(Loc.Language)) return;
             foreach (var s in Systems) s.RefreshTexts();
             OnPropertyChanged(nameof(CountText)); OnPropertyChanged(nameof(SelectedCountText));
             OnPropertyChanged(nameof(LaunchButtonText)); OnPropertyChanged(nameof(SortButtonText));
@@ -212,10 +212,10 @@ public partial class MainViewModel : ObservableObject
     public bool HasNoSystems => Systems.Count == 0;
     public bool IsPlayMode { get => !IsManageMode; set => IsManageMode = !value; }
     public bool HasSelection => SelectedItem != null;
-    public string CountText => Services.Loc.F("OwnedMissing", OwnedCount, MissingCount);
-    public string SelectedCountText => Services.Loc.F("SelectedCount", SelectedCount);
+    public string CountText => Loc.F("OwnedMissing", OwnedCount, MissingCount);
+    public string SelectedCountText => Loc.F("SelectedCount", SelectedCount);
     public string LaunchButtonText =>
-        SelectedSystem?.Config is { } sys && UsesExternal(sys) ? Services.Loc.T("LaunchExternal") : Services.Loc.T("LaunchCore");
+        SelectedSystem?.Config is { } sys && UsesExternal(sys) ? Loc.T("LaunchExternal") : Loc.T("LaunchCore");
 
     private static bool UsesExternal(SystemConfig sys) =>
         sys.LaunchMode == "External" && !string.IsNullOrWhiteSpace(sys.EmulatorPath);
@@ -275,7 +275,7 @@ public partial class MainViewModel : ObservableObject
         {
             // Progress shows only while this system is still the selected one and loading.
             // Background counts for other systems stay silent.
-            if (SelectedSystem == item && IsBusy) StatusText = Services.Loc.F("Scanning", p.Done, p.Total);
+            if (SelectedSystem == item && IsBusy) StatusText = Loc.F("Scanning", p.Done, p.Total);
         });
 
     /// <summary>所有／不足の件数。所有はタイトル単位で数える。</summary>
@@ -304,7 +304,7 @@ public partial class MainViewModel : ObservableObject
         if (NeedsSetup)
         {
             SetItems(new List<GameItem>());
-            StatusText = Services.Loc.T("Ready");
+            StatusText = Loc.T("Ready");
             IsBusy = false;
             return;
         }
@@ -354,8 +354,8 @@ public partial class MainViewModel : ObservableObject
             sysItem.OwnedCount = OwnedCount;
             sysItem.MissingCount = MissingCount;
             sysItem.Counted = true;
-            StatusText = datError != null ? Services.Loc.F("DatError", datError) :
-                Services.Loc.F("Loaded", sys.Name, OwnedCount, list.Count(i => i.Status == MatchStatus.NameDiff), MissingCount);
+            StatusText = datError != null ? Loc.F("DatError", datError) :
+                Loc.F("Loaded", sys.Name, OwnedCount, list.Count(i => i.Status == MatchStatus.NameDiff), MissingCount);
         }
         catch (OperationCanceledException) { }
         catch (Exception ex) { StatusText = ex.Message; }
@@ -417,9 +417,9 @@ public partial class MainViewModel : ObservableObject
 
     /// <summary>並び順ボタンの文字。</summary>
     public string SortButtonText =>
-        SortOptions.FirstOrDefault(o => o.Key == Sort).Key is { } k
-            ? Services.Loc.T("Sort") + "：" + Services.Loc.T(SortOptions.First(o => o.Key == Sort).Label)
-            : Services.Loc.T("Sort");
+        SortOptions.FirstOrDefault(o => o.Key == Sort).Key is not null
+            ? Loc.T("Sort") + "：" + Loc.T(SortOptions.First(o => o.Key == Sort).Label)
+            : Loc.T("Sort");
 
     private void ApplySort()
     {
@@ -464,7 +464,7 @@ public partial class MainViewModel : ObservableObject
     {
         settings.Language = lang;
         Save();
-        Services.Loc.Instance.Language = lang;
+        Loc.Instance.Language = lang;
     }
 
     public void ChangeScale(int wheelDelta)
@@ -484,38 +484,38 @@ public partial class MainViewModel : ObservableObject
     [RelayCommand] private async Task LaunchWith(string mode)
     {
         if (SelectedItem is not { } item || SelectedSystem?.Config is not { } sys) return;
-        if (item.Rom == null) { Info?.Invoke(Services.Loc.T("MissingCannotLaunch")); return; }
+        if (item.Rom == null) { Info?.Invoke(Loc.T("MissingCannotLaunch")); return; }
         if (mode == "External")
         {
-            if (string.IsNullOrWhiteSpace(sys.EmulatorPath)) { Info?.Invoke(Services.Loc.T("NoEmulator")); return; }
+            if (string.IsNullOrWhiteSpace(sys.EmulatorPath)) { Info?.Invoke(Loc.T("NoEmulator")); return; }
             try { Launcher.LaunchExternal(sys, item.Rom.Path); }
-            catch (Exception ex) { Info?.Invoke(Services.Loc.F("LaunchFailed", ex.Message)); }
+            catch (Exception ex) { Info?.Invoke(Loc.F("LaunchFailed", ex.Message)); }
             return;
         }
         // 内蔵：コアの確認 → BIOSの確認 → 起動
         var coreName = CoreCatalog.CoreNameFor(sys);
         // The checks run in order: a core must exist for the system, it is downloaded on consent
         // if missing, then the BIOS is checked.
-        if (string.IsNullOrEmpty(coreName)) { Info?.Invoke(Services.Loc.T("NoCoreForSystem")); return; }
+        if (string.IsNullOrEmpty(coreName)) { Info?.Invoke(Loc.T("NoCoreForSystem")); return; }
         if (!CoreCatalog.IsInstalled(coreName))
         {
             var coreDef = CoreCatalog.Get(coreName);
-            if (Confirm?.Invoke(Services.Loc.F("ConfirmDownloadCore", coreDef?.DisplayName ?? coreName)) != true) return;
+            if (Confirm?.Invoke(Loc.F("ConfirmDownloadCore", coreDef?.DisplayName ?? coreName)) != true) return;
             if (!await DownloadCoreAsync(coreName)) return;
         }
         // The game key is the ROM CRC as 8 upper-case hex digits, so 0x1A2B becomes "00001A2B".
         var ctx = new PlayContext(settings, sys, item.Rom.Crc.ToString("X8"), item.Title, Save);
-        var present = CoreCatalog.MissingBios(sys, ctx.BiosDir);
+        var missingBios = CoreCatalog.MissingBios(sys, ctx.BiosDir);
         // A non-null value is the missing BIOS, and launch stops.
-        if (present != null)
+        if (missingBios != null)
         {
-            Info?.Invoke(Services.Loc.F("BiosMissingLaunch", present, ctx.BiosDir));
+            Info?.Invoke(Loc.F("BiosMissingLaunch", missingBios, ctx.BiosDir));
             return;
         }
         var req = new SessionRequest(coreName, item.Rom.Path, item.Rom.InnerName, sys, ctx.GameKey, item.Title,
             ctx.Resolve(), ctx.BiosDir, null);
         // Only an explicit false means a session is already open. An unset handler does nothing.
-        if (OpenPlayWindow?.Invoke(ctx, req) == false) Info?.Invoke(Services.Loc.T("AlreadyPlaying"));
+        if (OpenPlayWindow?.Invoke(ctx, req) == false) Info?.Invoke(Loc.T("AlreadyPlaying"));
     }
 
     /// <summary>コアをダウンロードする。失敗なら表示名つきの案内を出して false。</summary>
@@ -526,10 +526,10 @@ public partial class MainViewModel : ObservableObject
         IsBusy = true;
         try
         {
-            var progress = new Progress<double>(p => StatusText = Services.Loc.F("CoreDownloading", display, (int)(p * 100)));
-            StatusText = Services.Loc.F("CoreDownloading", display, 0);
+            var progress = new Progress<double>(p => StatusText = Loc.F("CoreDownloading", display, (int)(p * 100)));
+            StatusText = Loc.F("CoreDownloading", display, 0);
             await CoreCatalog.DownloadAsync(coreName, progress, default);
-            StatusText = Services.Loc.F("CoreDownloaded", display);
+            StatusText = Loc.F("CoreDownloaded", display);
             return true;
         }
         catch (Exception ex)
@@ -537,7 +537,7 @@ public partial class MainViewModel : ObservableObject
             // The previous status is restored so the download message does not stay after a
             // failure.
             StatusText = before;
-            Info?.Invoke(Services.Loc.F("CoreDownloadFailed", display, ex.Message));
+            Info?.Invoke(Loc.F("CoreDownloadFailed", display, ex.Message));
             return false;
         }
         finally { IsBusy = false; }
@@ -549,9 +549,9 @@ public partial class MainViewModel : ObservableObject
         var sys = SelectedSystem?.Config;
         var item = scope == "Game" ? SelectedItem : null;
         string? gameKey = item?.Rom != null ? item.Rom.Crc.ToString("X8") : null;
-        // "Global" gets no system only when none is selected. A "Game" request without a ROM falls
-        // back to "System" scope.
-        var ctx = new PlayContext(settings, scope == "Global" && sys == null ? null : sys, gameKey,
+        // Every scope gets the selected system, if any. A "Game" request without a ROM falls back
+        // to "System" scope.
+        var ctx = new PlayContext(settings, sys, gameKey,
             gameKey != null ? item!.Title : null, Save);
         OpenPlaySettingsDialog?.Invoke(ctx, gameKey != null ? "Game" : scope == "Global" ? "Global" : "System");
     }
@@ -622,8 +622,8 @@ public partial class MainViewModel : ObservableObject
         if (targets.Count == 0 && unknown.Count == 0) return;
         // 確認ダイアログに、移動する不明品の件数も種類別に出す。
         string confirm = unknown.Count > 0
-            ? Services.Loc.F("ConfirmRenameMove", targets.Count, notInDat.Count, sys.UnknownFolder, duplicate.Count)
-            : Services.Loc.F("ConfirmRename", targets.Count);
+            ? Loc.F("ConfirmRenameMove", targets.Count, notInDat.Count, sys.UnknownFolder, duplicate.Count)
+            : Loc.F("ConfirmRename", targets.Count);
         if (Confirm?.Invoke(confirm) != true) return;
         IsBusy = true;
         bool insideZip = settings.RenameInsideZip;
@@ -643,8 +643,8 @@ public partial class MainViewModel : ObservableObject
             Storage.SaveHistory(history);
         }
         IsBusy = false;
-        string msg = Services.Loc.F("RenameDone", result.Run.Records.Count - result.Moved.Count, result.Skipped);
-        if (result.Moved.Count > 0) msg += "\n" + Services.Loc.F("UnknownMoved", result.Moved.Count);
+        string msg = Loc.F("RenameDone", result.Run.Records.Count - result.Moved.Count, result.Skipped);
+        if (result.Moved.Count > 0) msg += "\n" + Loc.F("UnknownMoved", result.Moved.Count);
         if (result.Errors.Count > 0) msg += "\n\n" + string.Join("\n", result.Errors.Take(10));
         Info?.Invoke(msg);
         await ReloadAsync();
@@ -681,8 +681,8 @@ public partial class MainViewModel : ObservableObject
         if (IsBusy) return;
         var history = Storage.LoadHistory();
         var last = history.LastOrDefault();
-        if (last == null) { Info?.Invoke(Services.Loc.T("NothingToUndo")); return; }
-        if (Confirm?.Invoke(Services.Loc.F("ConfirmUndo", last.At.ToString("yyyy/MM/dd HH:mm"), last.Records.Count)) != true) return;
+        if (last == null) { Info?.Invoke(Loc.T("NothingToUndo")); return; }
+        if (Confirm?.Invoke(Loc.F("ConfirmUndo", last.At.ToString("yyyy/MM/dd HH:mm"), last.Records.Count)) != true) return;
         IsBusy = true;
         var errors = new List<string>();
         // Only the latest run is undone. It is removed from history regardless of the errors
@@ -691,7 +691,7 @@ public partial class MainViewModel : ObservableObject
         history.RemoveAt(history.Count - 1);
         Storage.SaveHistory(history);
         IsBusy = false;
-        string msg = Services.Loc.F("UndoDone", count);
+        string msg = Loc.F("UndoDone", count);
         if (errors.Count > 0) msg += "\n\n" + string.Join("\n", errors.Take(10));
         Info?.Invoke(msg);
         await ReloadAsync();
@@ -792,12 +792,12 @@ public partial class MainViewModel : ObservableObject
                 "Missing" => i.Status == MatchStatus.Missing,
                 _ => true,
             }).Select(i => i.Title).Distinct().ToList();
-        if (titles.Count == 0) { Info?.Invoke(Services.Loc.T("NothingToProcess")); return; }
+        if (titles.Count == 0) { Info?.Invoke(Loc.T("NothingToProcess")); return; }
         string filterName = kind switch
         {
-            "Owned" => Services.Loc.T("FilterOwned"),
-            "Missing" => Services.Loc.T("FilterMissing"),
-            _ => Services.Loc.T("FilterAll"),
+            "Owned" => Loc.T("FilterOwned"),
+            "Missing" => Loc.T("FilterMissing"),
+            _ => Loc.T("FilterAll"),
         };
         string? path = SaveListDialog?.Invoke(Matcher.SafeFileName(sys.Name + " - " + filterName) + ".txt");
         if (path == null) return;
@@ -805,7 +805,7 @@ public partial class MainViewModel : ObservableObject
         {
             // 日本語を文字化けさせないためUTF-8（BOM付き）で書く
             File.WriteAllLines(path, titles, new System.Text.UTF8Encoding(true));
-            StatusText = Services.Loc.F("ListSaved", titles.Count, Path.GetFileName(path));
+            StatusText = Loc.F("ListSaved", titles.Count, Path.GetFileName(path));
         }
         catch (Exception ex) { Info?.Invoke(ex.Message); }
     }
@@ -821,13 +821,13 @@ public partial class MainViewModel : ObservableObject
         // asking.
         var targets = Items.Where(i => i.Rom != null).Select(i => i.Rom!.Path).Distinct()
             .Where(p => extract ? RomArchiver.CanExtract(p) : RomArchiver.CanCompress(p)).ToList();
-        if (targets.Count == 0) { Info?.Invoke(Services.Loc.T("NothingToProcess")); return; }
-        if (Confirm?.Invoke(Services.Loc.F(extract ? "ConfirmExtractAll" : "ConfirmCompressAll", sys.Name, targets.Count)) != true) return;
+        if (targets.Count == 0) { Info?.Invoke(Loc.T("NothingToProcess")); return; }
+        if (Confirm?.Invoke(Loc.F(extract ? "ConfirmExtractAll" : "ConfirmCompressAll", sys.Name, targets.Count)) != true) return;
         IsBusy = true;
         int done = 0, skipped = 0, n = 0;
         var newExts = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         var errors = new List<string>();
-        var progress = new Progress<int>(i => StatusText = Services.Loc.F(extract ? "ExtractProgress" : "CompressProgress", i, targets.Count));
+        var progress = new Progress<int>(i => StatusText = Loc.F(extract ? "ExtractProgress" : "CompressProgress", i, targets.Count));
         await Task.Run(() =>
         {
             foreach (var path in targets)
@@ -854,8 +854,8 @@ public partial class MainViewModel : ObservableObject
             Save();
         }
         IsBusy = false;
-        string msg = Services.Loc.F(extract ? "ExtractDone" : "CompressDone", done, skipped);
-        if (added.Count > 0) msg += "\n" + Services.Loc.F("ExtensionsAdded", string.Join(", ", added));
+        string msg = Loc.F(extract ? "ExtractDone" : "CompressDone", done, skipped);
+        if (added.Count > 0) msg += "\n" + Loc.F("ExtensionsAdded", string.Join(", ", added));
         if (errors.Count > 0) msg += "\n\n" + string.Join("\n", errors.Take(10));
         Info?.Invoke(msg);
         await ReloadAsync();
