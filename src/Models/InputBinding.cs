@@ -1,5 +1,3 @@
-using System.Text.Json.Serialization;
-
 namespace JPEmuRenamer.Models;
 
 /// <summary>入力1つへの束縛。</summary>

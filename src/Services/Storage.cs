@@ -34,7 +34,7 @@ public static class Storage
     /// <summary>リネーム履歴に残す回数（元に戻せるのは直近のこの回数まで）。</summary>
     public const int HistoryLimit = 50;
 
-    static readonly JsonSerializerOptions Json = new()
+    static readonly JsonSerializerOptions JsonOptions = new()
     {
         WriteIndented = true,
         // 日本語のタイトルやパスを \uXXXX にせずそのまま書く
@@ -63,7 +63,7 @@ public static class Storage
     {
         try
         {
-            if (File.Exists(path) && JsonSerializer.Deserialize<T>(File.ReadAllText(path), Json) is { } value)
+            if (File.Exists(path) && JsonSerializer.Deserialize<T>(File.ReadAllText(path), JsonOptions) is { } value)
                 return value;
         }
         catch { }
@@ -79,7 +79,7 @@ public static class Storage
     static void Write<T>(string path, T value)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path)!);
-        File.WriteAllText(path, JsonSerializer.Serialize(value, Json));
+        File.WriteAllText(path, JsonSerializer.Serialize(value, JsonOptions));
     }
 
     public static AppSettings LoadSettings() => Load(SettingsPath, () => new AppSettings());
